@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IIIU.Tests
+{
+    public class FileUploaderTests : IDisposable
+    {
+        private readonly StandInHost host = new StandInHost();
+        private readonly Options savedOptions = Options.Instance;
+
+        public FileUploaderTests()
+        {
+            Options.Instance = new Options();
+            Options.Instance.MaximumRetries = 1;
+            Options.Instance.PauseBetweenRetries = 0;
+            PluginControl.Instance.pluginsCollection.Clear();
+            PluginControl.Instance.pluginsCollection.Add(host.LoadPlugin());
+        }
+
+        public void Dispose()
+        {
+            Options.Instance = savedOptions;
+            PluginControl.Instance.pluginsCollection.Clear();
+            host.Dispose();
+        }
+
+        private string MakeFile(int size)
+        {
+            string path = Path.Combine(StandInHost.TempDir(), "picture.jpg");
+            byte[] data = new byte[size];
+            new Random(size).NextBytes(data);
+            File.WriteAllBytes(path, data);
+            return path;
+        }
+
+        // A wait-list row as the main window builds it: file, size, set, ..., hosting (4), parameters (5), folder (6)
+        private FileUploader Upload(string file, string hosting, out int retries)
+        {
+            ListViewItem item = new ListViewItem(new string[] { file, "", "Set", "", hosting, "Port=" + host.Port, "0", "", "", "" });
+            FileUploader uploader = new FileUploader(item);
+            int completed = 0, r = 0;
+            uploader.UploadCompleted += f => completed++;
+            uploader.ReportRetry += f => r++;
+            uploader.StartUpload();
+            Assert.Equal(1, completed);
+            retries = r;
+            return uploader;
+        }
+
+        [Fact]
+        public void UploadThroughThePluginReportsLinksThatServeTheFile()
+        {
+            string file = MakeFile(5000);
+            int retries;
+            FileUploader uploader = Upload(file, "StandIn", out retries);
+
+            Assert.Equal("Completed", uploader.uploadState);
+            Assert.StartsWith(host.Url + "/img/", uploader.imageLink);
+            Assert.StartsWith(host.Url + "/thumb/", uploader.previewLink);
+            using (WebClient wc = new WebClient())
+            {
+                Assert.Equal(File.ReadAllBytes(file), wc.DownloadData(uploader.imageLink));
+                Assert.Equal(File.ReadAllBytes(file), wc.DownloadData(uploader.previewLink));
+            }
+        }
+
+        [Fact]
+        public void ErrorsStopTheUploadWithTheirReason()
+        {
+            int retries;
+            string file = MakeFile(3000);
+
+            FileUploader missing = Upload(file + ".gone", "StandIn", out retries);
+            Assert.Equal("Error", missing.uploadState);
+            Assert.Contains("not found", missing.uploadResult);
+
+            FileUploader unknown = Upload(file, "NoSuchHost", out retries);
+            Assert.Equal("Plugin \"NoSuchHost\" not found", unknown.uploadResult);
+
+            Plugin plugin = PluginControl.Instance.pluginsCollection[0];
+            plugin.FileSizeMin = 10;
+            Assert.Equal("File size exceeds chosen hosting limits (2<10Kb)", Upload(file, "StandIn", out retries).uploadResult);
+            plugin.FileSizeMin = 0;
+            plugin.FileSizeMax = 1;
+            Assert.Equal("File size exceeds chosen hosting limits (2>1Kb)", Upload(file, "StandIn", out retries).uploadResult);
+            plugin.FileSizeMax = 0;
+
+            plugin.RegularExpression = "(?<lnk>[";
+            Assert.Equal("Regular expression \"(?<lnk>[\" is invalid", Upload(file, "StandIn", out retries).uploadResult);
+        }
+
+        [Fact]
+        public void AnswerWithoutLinksIsRetriedThenFails()
+        {
+            Plugin plugin = PluginControl.Instance.pluginsCollection[0];
+            plugin.UploadStepsList[0][0] = "GET";
+            plugin.UploadStepsList[0][1] = "http://127.0.0.1:{PORT}/nothing";
+            int retries;
+            FileUploader uploader = Upload(MakeFile(1000), "StandIn", out retries);
+
+            Assert.Equal("Error", uploader.uploadState);
+            Assert.Equal("Uploaded image links not found", uploader.uploadResult);
+            Assert.Equal(1, retries);
+            Assert.Equal(2, uploader.uploadAttempt);
+        }
+    }
+}
