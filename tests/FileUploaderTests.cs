@@ -68,6 +68,39 @@ namespace IIIU.Tests
         }
 
         [Fact]
+        public void UploadStampsTheTextOfTheSettingsOnTheImage()
+        {
+            string file = Path.Combine(StandInHost.TempDir(), "white.png");
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(200, 100))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
+                    g.Clear(System.Drawing.Color.White);
+                b.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            byte[] original = File.ReadAllBytes(file);
+            Options.Instance.TextAdd = "III";
+            Options.Instance.TextAddColor = System.Drawing.Color.Black.ToArgb();
+            Options.Instance.TopOffset = "10";
+            Options.Instance.LeftOffset = "10";
+            int retries;
+            FileUploader uploader = Upload(file, "StandIn", out retries);
+
+            Assert.Equal("Completed", uploader.uploadState);
+            byte[] uploaded = new WebClient().DownloadData(uploader.imageLink);
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, new byte[] { uploaded[0], uploaded[1] });
+            using (System.Drawing.Bitmap stamped = new System.Drawing.Bitmap(new MemoryStream(uploaded)))
+            {
+                int dark = 0;
+                for (int x = 0; x < stamped.Width; x++)
+                    for (int y = 0; y < stamped.Height; y++)
+                        dark += stamped.GetPixel(x, y).GetBrightness() < 0.5 ? 1 : 0;
+                Assert.True(dark > 20);
+            }
+            Assert.Equal(original, File.ReadAllBytes(file));
+            Assert.False(File.Exists(file + ".iiiutmp"));
+        }
+
+        [Fact]
         public void ErrorsStopTheUploadWithTheirReason()
         {
             int retries;

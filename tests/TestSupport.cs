@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -58,6 +62,87 @@ namespace IIIU.Tests
         public void Dispose()
         {
             try { process.Kill(); } catch { }
+        }
+    }
+
+    // Reaches the windows as a user would: controls by name, their handlers, and modal boxes answered.
+    public static class UI
+    {
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[0];
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (args.Length == 0 && m.GetParameters().Length == 2)
+                args = new object[] { null, EventArgs.Empty };
+            return m.Invoke(target, args);
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static void WaitFor(Func<bool> done, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        public static string MakeFile(string dir, string name, int size)
+        {
+            string path = Path.Combine(dir, name);
+            byte[] data = new byte[size];
+            new Random(size).NextBytes(data);
+            File.WriteAllBytes(path, data);
+            return path;
+        }
+    }
+
+    // Answers each modal window that opens while it lives: the handler gets the window and says what
+    // to answer, None for not yet (message boxes are answered Yes unless it says otherwise); the captions are kept.
+    public class ModalAnswerer : IDisposable
+    {
+        public readonly List<string> Captions = new List<string>();
+        private readonly Func<Form, DialogResult> answer;
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        private readonly List<Form> seen = new List<Form>();
+
+        public ModalAnswerer(Func<Form, DialogResult> answer = null)
+        {
+            this.answer = answer ?? (f => DialogResult.Yes);
+            timer.Interval = 100;
+            timer.Tick += Tick;
+            timer.Start();
+        }
+
+        private void Tick(object sender, EventArgs e)
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+            {
+                if (f.Modal && f.Visible && !seen.Contains(f))
+                {
+                    DialogResult result = answer(f);
+                    if (result == DialogResult.None)
+                        continue;
+                    seen.Add(f);
+                    Captions.Add(f.Text);
+                    f.DialogResult = result;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
         }
     }
 }

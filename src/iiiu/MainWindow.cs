@@ -73,6 +73,14 @@ namespace IIIU
         private int ErrorItemsCount = 0;
         private bool shutDown;
         private object lockXMLObject = new object();
+        public static object lockObject = new object();
+        private object TimeObject = new object();
+
+        private delegate void delSetProgress(FileUploader f, long uploaded, long correctsize);
+        private delegate void delReportRetry(FileUploader f);
+        private delegate void delSetTotalProgress();
+        private delegate void delSetStatus(FileUploader f);
+        private delegate void delSaveLinkToDisk(string setName, string imageLink, string previewLink, string filePath);
 
         // Controls
         private System.ComponentModel.IContainer components;

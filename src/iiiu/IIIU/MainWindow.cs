@@ -732,8 +732,6 @@ namespace IIIU
          }
       
       // Drawing programm icon
-      int TrayIndex = 0;
-      Icon[] MyIcons;
       void TrayTimer_Tick (object sender, EventArgs e)
          {
          if (TrayIndex == MyIcons.Length)

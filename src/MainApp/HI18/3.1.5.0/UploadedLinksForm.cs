@@ -108,7 +108,7 @@ namespace IIIU
             ToolStripMenuItem item = null;
             foreach (string t in Templates)
             {
-                item = new ToolStripMenuItem(t.Substring(t.LastIndexOf("\\") + 1).Replace(".tpl", ""), null, new EventHandler(ContextTemplatesListItem_Click));
+                item = new ToolStripMenuItem(t.Substring(t.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".tpl", ""), null, new EventHandler(ContextTemplatesListItem_Click));
                 if (item.Text == Options.Instance.CurrentTemplate)
                     item.Checked = true;
                 ContextTemplatesList.Items.Add(item);
