@@ -1,0 +1,16 @@
+using System;
+using System.Windows.Forms;
+
+namespace IIIU
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            // The window's constructor picks the language, so the saved settings come first
+            try { OptionsControl.LoadSettings(ref Options.Instance, AppDomain.CurrentDomain.BaseDirectory + "Settings.xml"); } catch { }
+            Application.Run(new MainWindow());
+        }
+    }
+}
