@@ -9,7 +9,7 @@ namespace IIIU
         static void Main()
         {
             // The window's constructor picks the language, so the saved settings come first
-            try { OptionsControl.LoadSettings(ref Options.Instance, AppDomain.CurrentDomain.BaseDirectory + "Settings.xml"); } catch { }
+            try { OptionsControl.LoadSettings(ref Options.Instance, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml")); } catch { }
             Application.Run(new MainWindow());
         }
     }
