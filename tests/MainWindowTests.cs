@@ -116,13 +116,12 @@ namespace IIIU.Tests
                 AppDomain domain = AppDomain.CreateDomain("III Uploader", null, new AppDomainSetup { ApplicationBase = ProgramFolder.Dir + Path.DirectorySeparatorChar });
                 RunningProgram program = (RunningProgram)domain.CreateInstanceAndUnwrap(typeof(RunningProgram).Assembly.FullName, typeof(RunningProgram).FullName);
                 program.Start();
-                UI.WaitFor(() => program.Text("LogBox").Contains("1 plugins loaded!"));
+                UI.WaitFor(() => program.Text("LogBox").Contains("1 plugins loaded!") && program.Text("ImageHostingBox") == "StandIn");
 
                 Assert.Equal("Files, please", program.Text("AddFilesButton"));
                 Assert.Equal(900, program.Width);
                 Assert.True(File.Exists(folder.PathOf("Templates", "Forum(default).tpl")));
                 Assert.True(File.Exists(folder.PathOf("Templates", "HTML.tpl")));
-                Assert.Equal("StandIn", program.Text("ImageHostingBox"));
                 Assert.Equal("/tmp/a.jpg", program.Item("WaitLinksList", 0, 0));
                 Assert.Equal("http://i/b", program.Item("CompletedLinksList", 0, 7));
 
