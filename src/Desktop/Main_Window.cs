@@ -316,7 +316,7 @@ namespace IIIU
                 try
                 {
                     // Вызываем обновлятель с путём к программе
-                    Process.Start(Options.Instance.UpdaterPath, "\"" + Process.GetCurrentProcess().MainModule.FileName + "\"");
+                    Process.Start(Options.Instance.UpdaterPath, "\"" + Application.ExecutablePath + "\"");
                 }
                 catch { }
             }

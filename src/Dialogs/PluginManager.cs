@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Drawing;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace IIIU
@@ -14,6 +16,7 @@ namespace IIIU
         private Button NewButton;
         private Button EditButton;
         private Button DeleteButton;
+        private Button UpdateButton;
         private Button CloseButton;
 
         public PluginManager()
@@ -24,6 +27,7 @@ namespace IIIU
             NewButton.Text = tr.GetTranslation("New");
             EditButton.Text = tr.GetTranslation("Edit");
             DeleteButton.Text = tr.GetTranslation("Delete");
+            UpdateButton.Text = tr.GetTranslation("Update plugins");
             CloseButton.Text = tr.GetTranslation("Close");
         }
 
@@ -116,6 +120,37 @@ namespace IIIU
             RefreshPluginsList();
         }
 
+        // Downloads the plugins named by the plugins link (one URL a line) into the plugins folder
+        private void UpdateButton_Click(object sender, EventArgs e)
+        {
+            List<string> got = new List<string>();
+            try
+            {
+                using (WebClient wc = new WebClient())
+                {
+                    foreach (string line in wc.DownloadString(Options.Instance.UpdatePluginsLink).Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        string link = line.Trim();
+                        if (link == "")
+                            continue;
+                        string name = link.Substring(link.LastIndexOf("/") + 1);
+                        wc.DownloadFile(link, Options.Instance.PluginsDirectory + "\\" + name);
+                        got.Add(name);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, tr.GetTranslation("Plugins updating error!"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            if (got.Count > 0)
+            {
+                PluginControl.Instance.NeedReloadPlugins = true;
+                RefreshPluginsList();
+                MessageBox.Show(tr.GetTranslation("Plugins downloaded:") + " " + got.Count + "\n" + string.Join("\n", got.ToArray()), tr.GetTranslation("Update plugins"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
         #region Windows Form Designer generated code
 
         /// <summary>
@@ -140,6 +175,7 @@ namespace IIIU
             this.NewButton = new System.Windows.Forms.Button();
             this.EditButton = new System.Windows.Forms.Button();
             this.DeleteButton = new System.Windows.Forms.Button();
+            this.UpdateButton = new System.Windows.Forms.Button();
             this.CloseButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -200,6 +236,21 @@ namespace IIIU
             this.DeleteButton.UseVisualStyleBackColor = true;
             this.DeleteButton.Click += new System.EventHandler(this.DeleteButton_Click);
             // 
+            // UpdateButton
+            // 
+            this.UpdateButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.UpdateButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.UpdateButton.Image = global::IIIU.Properties.Resources.Download;
+            this.UpdateButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.UpdateButton.Location = new System.Drawing.Point(272, 118);
+            this.UpdateButton.Name = "UpdateButton";
+            this.UpdateButton.Size = new System.Drawing.Size(110, 26);
+            this.UpdateButton.TabIndex = 4;
+            this.UpdateButton.Text = "Update plugins";
+            this.UpdateButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.UpdateButton.UseVisualStyleBackColor = true;
+            this.UpdateButton.Click += new System.EventHandler(this.UpdateButton_Click);
+            // 
             // CloseButton
             // 
             this.CloseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -208,7 +259,7 @@ namespace IIIU
             this.CloseButton.Location = new System.Drawing.Point(272, 224);
             this.CloseButton.Name = "CloseButton";
             this.CloseButton.Size = new System.Drawing.Size(110, 26);
-            this.CloseButton.TabIndex = 4;
+            this.CloseButton.TabIndex = 5;
             this.CloseButton.Text = "Close";
             this.CloseButton.UseVisualStyleBackColor = true;
             // 
@@ -219,6 +270,7 @@ namespace IIIU
             this.CancelButton = this.CloseButton;
             this.ClientSize = new System.Drawing.Size(394, 262);
             this.Controls.Add(this.CloseButton);
+            this.Controls.Add(this.UpdateButton);
             this.Controls.Add(this.DeleteButton);
             this.Controls.Add(this.EditButton);
             this.Controls.Add(this.NewButton);

@@ -33,13 +33,13 @@ namespace IIIU
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(updaterURL);
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
-            StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.Default);
+            StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(28591), false);
             string Source = sr.ReadToEnd();
             sr.Close();
             response.Close();
 
 
-            File.WriteAllText(Options.Instance.UpdaterPath, Source, Encoding.Default);
+            File.WriteAllText(Options.Instance.UpdaterPath, Source, Encoding.GetEncoding(28591));
 
             WriteMessageToLog("Done!", SuccessMsgColor);
 
@@ -57,14 +57,14 @@ namespace IIIU
                 request = (HttpWebRequest)WebRequest.Create(updateFiles[i]);
                 response = (HttpWebResponse)request.GetResponse();
 
-                sr = new StreamReader(response.GetResponseStream(), Encoding.Default);
+                sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(28591), false);
                 Source = sr.ReadToEnd();
                 sr.Close();
                 response.Close();
 
                 string UpdateFileName = updateFiles[i].Substring(updateFiles[i].LastIndexOf("/") + 1);
 
-                File.WriteAllText(Options.Instance.UpdateDirectory + "\\" + UpdateFileName, Source, Encoding.Default);
+                File.WriteAllText(Options.Instance.UpdateDirectory + "\\" + UpdateFileName, Source, Encoding.GetEncoding(28591));
 
                 WriteMessageToLog("Done!", SuccessMsgColor);
             }
