@@ -648,7 +648,7 @@ namespace IIIU
         #region Handle MenuItems
         private void ErrorsMoveToWaitAllMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem lvi in ErrorLinksList.Items)
+            foreach (ListViewItem lvi in new System.Collections.ArrayList(ErrorLinksList.Items)) // Mono enumerates the live list
             {
                 ListViewItem tempLVI = lvi;
                 tempLVI.Tag = lvi.Tag;
@@ -694,7 +694,7 @@ namespace IIIU
         }
         private void CompletedMoveAllToWaitMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem lvi in CompletedLinksList.Items)
+            foreach (ListViewItem lvi in new System.Collections.ArrayList(CompletedLinksList.Items)) // Mono enumerates the live list
             {
                 lvi.Checked = true;
                 lvi.Checked = true;

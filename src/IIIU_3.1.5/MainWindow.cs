@@ -385,6 +385,7 @@ namespace IIIU
         private void StartUpload()
         {
             #region Check for lists
+            WaitCheckedItemsCount = WaitLinksList.CheckedItems.Count; // Mono raises no ItemCheck for items added checked
             if (WaitCheckedItemsCount == 0) {
                 MessageBox.Show(tr.GetTranslation("There are NO links marked to upload!"), tr.GetTranslation("Report"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -392,6 +393,7 @@ namespace IIIU
             #endregion
 
             #region Preparing variables
+            SizeLeft = 0; foreach (ListViewItem i in WaitLinksList.CheckedItems) try { SizeLeft += int.Parse(i.SubItems[2].Text); } catch { } // as ItemCheck would have
             SizeLoaded = 0; TimeTotal = 0; TimeLeft = SizeLeft;
             Uploading = true;
             ErrorsCount = 0;
