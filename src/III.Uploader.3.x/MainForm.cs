@@ -271,11 +271,11 @@ namespace IIIU
                             lvi.SubItems.Add(curAlbumID);
                             lvi.SubItems.Add("");
                             lvi.SubItems.Add("");
-                            lvi.Checked = true;
 
                             lock (MainWindow.lockObject)
                             {
                                 WaitLinksList.Items.Add(lvi);
+                                lvi.Checked = true;
                                 WaitItemsCount++;
                             }
                         }
@@ -309,11 +309,11 @@ namespace IIIU
                                         lvi.SubItems.Add(curAlbumID);
                                         lvi.SubItems.Add("");
                                         lvi.SubItems.Add("");
-                                        lvi.Checked = true;
 
                                         lock (MainWindow.lockObject)
                                         {
                                             WaitLinksList.Items.Add(lvi);
+                                            lvi.Checked = true;
                                             WaitItemsCount++;
                                         }
                                     }

@@ -124,8 +124,8 @@ namespace IIIU
 					string folderID = getFolderID();
 					string retCount = null;
 
-					if (FolderBrowserDialog.SelectedPath.Contains("\\")) {
-						SetName = FolderBrowserDialog.SelectedPath.Substring(FolderBrowserDialog.SelectedPath.LastIndexOf("\\") + 1);
+					if (FolderBrowserDialog.SelectedPath.IndexOfAny(new char[] { '\\', '/' }) != -1) {
+						SetName = FolderBrowserDialog.SelectedPath.Substring(FolderBrowserDialog.SelectedPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 						if (SetName == "") SetName = SetNameBox.Text;
 					}
 
@@ -162,10 +162,10 @@ namespace IIIU
 								CurrentFileItem.SubItems.Add(retCount);
 								CurrentFileItem.SubItems.Add("");
 								CurrentFileItem.SubItems.Add("");
-								CurrentFileItem.Checked = true;
 
 								lock (lockObject) {
 									WaitLinksList.Items.Add(CurrentFileItem);
+									CurrentFileItem.Checked = true;
 									WaitItemsCount++;
 								}
 							}
@@ -197,8 +197,8 @@ namespace IIIU
 
 						FileInfo firstFile = new FileInfo(OpenFileDialog.FileName);
 
-						if (firstFile.DirectoryName.Contains("\\")) {
-							SetName = firstFile.DirectoryName.Substring(firstFile.DirectoryName.LastIndexOf("\\") + 1);
+						if (firstFile.DirectoryName.IndexOfAny(new char[] { '\\', '/' }) != -1) {
+							SetName = firstFile.DirectoryName.Substring(firstFile.DirectoryName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 							if (SetName == "") SetName = SetNameBox.Text;
 						}
 
@@ -228,10 +228,10 @@ namespace IIIU
 								CurrentFileItem.SubItems.Add(retCount);
 								CurrentFileItem.SubItems.Add("");
 								CurrentFileItem.SubItems.Add("");
-								CurrentFileItem.Checked = true;
 
 								lock (lockObject) {
 									WaitLinksList.Items.Add(CurrentFileItem);
+									CurrentFileItem.Checked = true;
 									WaitItemsCount++;
 								}
 							}
@@ -256,6 +256,8 @@ namespace IIIU
 			{
 				WaitLinksList.Items.Clear();
 				WaitItemsCount = 0;
+				WaitCheckedItemsCount = 0;
+				ProgressBarsSetMax(WaitCheckedItemsCount);
 				CompletedLinksList.Items.Clear();
 				CompletedItemsCount = 0;
 				ErrorLinksList.Items.Clear();

@@ -516,7 +516,13 @@ namespace IIIU
 
                     itemCollection = new ListViewItem[WList.Count];
                     WList.CopyTo(itemCollection);
-                    this.WaitLinksList.Items.AddRange(itemCollection);
+                    foreach (ListViewItem LVI in itemCollection)
+                    {
+                        bool isChecked = LVI.Checked;
+                        LVI.Checked = false;
+                        this.WaitLinksList.Items.Add(LVI);
+                        LVI.Checked = isChecked;
+                    }
 
                     itemCollection = new ListViewItem[CList.Count];
                     CList.CopyTo(itemCollection);
