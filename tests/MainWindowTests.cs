@@ -21,6 +21,10 @@ namespace IIIU.Tests
             foreach (string d in new[] { "Templates", "Plugins", "Languages", "Update", "Temp" })
                 if (Directory.Exists(Path.Combine(Dir, d)))
                     Directory.Delete(Path.Combine(Dir, d), true);
+            // Mono's file dialog opens where it was used last (~/.mono/mwf_config), and a folder that is gone stops it
+            Type dialogConfig = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
+            if (dialogConfig != null)
+                dialogConfig.GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetTempPath() });
             Options.Instance = new Options();
             Options.Instance.ConfirmExit = false;
             RecentFiles.Instance = new RecentFiles();
