@@ -65,8 +65,16 @@ namespace IIIU
         private void NewButton_Click(object sender, EventArgs e)
         {
             Plugin.Instance = new Plugin();
+            editPlugin("");
+        }
+
+        // Plugin.Instance in the editor under the given name; a saved plugin reloads the lists
+        private void editPlugin(string name)
+        {
             using (EditPlugin ep = new EditPlugin())
             {
+                ep.PluginNameBox.Text = name;
+                ep.curPluginName = name;
                 if (ep.ShowDialog() == DialogResult.OK)
                 {
                     PluginControl.Instance.NeedReloadPlugins = true;
@@ -89,16 +97,7 @@ namespace IIIU
                 MessageBox.Show(ex.Message, tr.GetTranslation("Plugin loading error!"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            using (EditPlugin ep = new EditPlugin())
-            {
-                ep.PluginNameBox.Text = name;
-                ep.curPluginName = name;
-                if (ep.ShowDialog() == DialogResult.OK)
-                {
-                    PluginControl.Instance.NeedReloadPlugins = true;
-                    RefreshPluginsList();
-                }
-            }
+            editPlugin(name);
         }
 
         private void DeleteButton_Click(object sender, EventArgs e)
