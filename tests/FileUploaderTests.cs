@@ -27,13 +27,9 @@ namespace IIIU.Tests
             host.Dispose();
         }
 
-        private string MakeFile(int size)
+        private static string MakeFile(int size)
         {
-            string path = Path.Combine(StandInHost.TempDir(), "picture.jpg");
-            byte[] data = new byte[size];
-            new Random(size).NextBytes(data);
-            File.WriteAllBytes(path, data);
-            return path;
+            return UI.MakeFile(StandInHost.TempDir(), "picture.jpg", size);
         }
 
         // A wait-list row as the main window builds it: file, size, set, ..., hosting (4), parameters (5), folder (6)

@@ -12,14 +12,6 @@ namespace IIIU.Tests
     // Queueing, editing and tidying the wait list, files lists, the agent and the log, through the main window.
     public class QueueTests
     {
-        private static T Private<T>(object target, string name)
-        {
-            Type t = target.GetType();
-            while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null)
-                t = t.BaseType;
-            return (T)t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
         // Answers as a user would: a file dialog gets the names typed and Open/Save clicked, the folder dialog its
         // OK; the upload parameters are edited by 'edit' and confirmed; message boxes are answered 'box'.
         private static ModalAnswerer Answer(string names, Action<SpecifyUploadParameters> edit = null, DialogResult box = DialogResult.Yes)
@@ -35,21 +27,9 @@ namespace IIIU.Tests
                 }
                 if (f.GetType().Name != "DialogForm")
                     return box;
-                CommonDialog dialog = Private<CommonDialog>(f, "owner");
-                if (dialog is FolderBrowserDialog)
-                    Private<Button>(dialog, "okButton").PerformClick();
-                else
-                {
-                    Private<ComboBox>(dialog, "fileNameComboBox").Text = names;
-                    Private<Button>(dialog, "openSaveButton").PerformClick();
-                }
+                UI.ChooseFile(f, names);
                 return DialogResult.OK;
             });
-        }
-
-        private static DragEventArgs Drop(params string[] paths)
-        {
-            return new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
         }
 
         private static string[] Row(ListViewItem item)
@@ -77,7 +57,7 @@ namespace IIIU.Tests
         {
             string dir = NewDir("Dropped");
             string[] files = sizes.Select((s, i) => UI.MakeFile(dir, (char)('a' + i) + ".jpg", s)).ToArray();
-            UI.Call(w, "WaitLinksList_DragDrop", w.WaitLinksList, Drop(files));
+            UI.Call(w, "WaitLinksList_DragDrop", w.WaitLinksList, UI.Drop(files));
             return files;
         }
 
@@ -136,7 +116,7 @@ namespace IIIU.Tests
                 string c = UI.MakeFile(sub, "c.zip", 2048);
 
                 // Without the dialog: each file takes its folder's name, a folder its own, the hosting's default parameters
-                UI.Call(w, "WaitLinksList_DragDrop", w.CompletedLinksList, Drop(a, Path.Combine(album, "notes.txt"), sub));
+                UI.Call(w, "WaitLinksList_DragDrop", w.CompletedLinksList, UI.Drop(a, Path.Combine(album, "notes.txt"), sub));
                 Assert.Equal(new[] { a, "Album", "1", "New", "StandIn", "Port=" + folder.Host.Port }, Row(w.WaitLinksList.Items[0]).Take(6));
                 Assert.Equal(new[] { c, "Beach", "2" }, Row(w.WaitLinksList.Items[1]).Take(3));
                 Assert.Equal(2, w.WaitLinksList.Items.Count);
@@ -146,7 +126,7 @@ namespace IIIU.Tests
                 w.SetNameDragDropCheckBox.Checked = true;
                 string offered = null;
                 using (Answer(null, p => { offered = p.SetNameBox.Text; p.SetNameBox.Text = "Mine"; UI.Find<TextBox>(p, "Port").Text = "99"; }))
-                    UI.Call(w, "WaitLinksList_DragDrop", w.WaitLinksList, Drop(c, a));
+                    UI.Call(w, "WaitLinksList_DragDrop", w.WaitLinksList, UI.Drop(c, a));
                 Assert.Equal("Beach", offered);
                 Assert.All(w.WaitLinksList.Items.Cast<ListViewItem>().Skip(2), i => Assert.Equal(new[] { "Mine", "Port=99" }, new[] { i.SubItems[1].Text, i.SubItems[5].Text }));
                 Assert.Equal("Wait - 4", w.MainTabControl.TabPages[0].Text);
@@ -254,7 +234,7 @@ namespace IIIU.Tests
                 string[] f = DropFiles(w, 100, 200);
                 string copy = Path.Combine(Path.GetDirectoryName(f[0]), "copy.jpg");
                 File.Copy(f[0], copy);
-                UI.Call(w, "WaitLinksList_DragDrop", w.WaitLinksList, Drop(f[0], copy, f[0], f[1]));
+                UI.Call(w, "WaitLinksList_DragDrop", w.WaitLinksList, UI.Drop(f[0], copy, f[0], f[1]));
                 ListView list = w.WaitLinksList;
 
                 using (ModalAnswerer answers = Answer(null, null, DialogResult.No))
@@ -318,7 +298,7 @@ namespace IIIU.Tests
                     Assert.False(w.AgentMenuItem.Enabled);
 
                     string dir = NewDir("ToAgent");
-                    UI.Call(agent, "Agent_DragDrop", agent, Drop(UI.MakeFile(dir, "x.png", 10), UI.MakeFile(dir, "y.png", 10)));
+                    UI.Call(agent, "Agent_DragDrop", agent, UI.Drop(UI.MakeFile(dir, "x.png", 10), UI.MakeFile(dir, "y.png", 10)));
                     Assert.Equal(new[] { "a.jpg", "x.png", "y.png" }, Names(w.WaitLinksList));
                     Assert.Equal("Total: 3", agent.AgentTotal.Text);
                     Assert.Equal(3, agent.AgentProgressBar.Maximum);

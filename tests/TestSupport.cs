@@ -83,7 +83,29 @@ namespace IIIU.Tests
 
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            Type t = target.GetType();
+            while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+                t = t.BaseType;
+            return (T)t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        // Mono's file dialog window: the names typed into its file-name box, then Open/Save; the folder dialog its OK
+        public static void ChooseFile(Form dialogWindow, string names)
+        {
+            CommonDialog dialog = Field<CommonDialog>(dialogWindow, "owner");
+            if (dialog is FolderBrowserDialog)
+                Field<Button>(dialog, "okButton").PerformClick();
+            else
+            {
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = names;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            }
+        }
+
+        // Files and folders dropped as the shell drops them
+        public static DragEventArgs Drop(params string[] paths)
+        {
+            return new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
         }
 
         public static void WaitFor(Func<bool> done, int seconds = 20)

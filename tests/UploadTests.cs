@@ -67,8 +67,7 @@ namespace IIIU.Tests
                 Directory.CreateDirectory(Path.Combine(files, Path.GetDirectoryName(n)));
                 return UI.MakeFile(files, n, 3000 + n.Length);
             }).ToArray();
-            DataObject data = new DataObject(DataFormats.FileDrop, paths);
-            UI.Call(window, "WaitLinksList_DragDrop", window, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            UI.Call(window, "WaitLinksList_DragDrop", window, UI.Drop(paths));
             return paths;
         }
 
@@ -102,14 +101,6 @@ namespace IIIU.Tests
             XmlDocument xml = new XmlDocument();
             xml.Load(xmlFile);
             return xml.SelectNodes("/sets/set").Cast<XmlElement>().Select(s => s.GetAttribute("name") + ":" + s.SelectNodes("file").Count).ToArray();
-        }
-
-        // Mono's file dialog: the name typed into its file-name box, then Open
-        private static DialogResult ChooseFile(Form dialog, string path)
-        {
-            dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = path;
-            dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-            return DialogResult.None;
         }
 
         // The timer dialog of the Set timer menu, answered with the given choice
@@ -297,7 +288,7 @@ namespace IIIU.Tests
 
             string other = Path.Combine(files, "other.xml");
             File.WriteAllText(other, "<sets><set name=\"B\"><file path=\"x\"><imagelink>http://i/x</imagelink><previewlink>http://p/x</previewlink><uploaddate>1</uploaddate></file></set></sets>");
-            using (new ModalAnswerer(f => ChooseFile(f, other)))
+            using (new ModalAnswerer(f => { UI.ChooseFile(f, other); return DialogResult.None; }))
                 UI.Call(window, "OpenUploadedLinksButton_Click");
             Assert.Contains("[URL=http://i/x][IMG]http://p/x[/IMG][/URL]", shown());
 
