@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using Xunit;
@@ -94,6 +95,46 @@ namespace IIIU.Tests
             }
             Assert.Equal(original, File.ReadAllBytes(file));
             Assert.False(File.Exists(file + ".iiiutmp"));
+
+            // no image to write on: the file goes up as it is
+            string archive = UI.MakeFile(StandInHost.TempDir(), "archive.zip", 3000);
+            FileUploader zip = Upload(archive, "StandIn", out retries);
+            Assert.Equal("Completed", zip.uploadState);
+            Assert.Equal(File.ReadAllBytes(archive), new WebClient().DownloadData(zip.imageLink));
+        }
+
+        [Fact]
+        public void UploadSignsInWithTheLoginOfTheConnectionSettings()
+        {
+            Options.Instance.UseAuthentication = true;
+            Options.Instance.Login = "alice";
+            Options.Instance.Password = "s3cret";
+            string signedIn = null;
+            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using (HttpListener site = new HttpListener())
+            {
+                site.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                site.AuthenticationSchemes = AuthenticationSchemes.Basic;
+                site.Start();
+                site.BeginGetContext(r =>
+                {
+                    HttpListenerContext c = site.EndGetContext(r);
+                    HttpListenerBasicIdentity id = (HttpListenerBasicIdentity)c.User.Identity;
+                    signedIn = id.Name + ":" + id.Password;
+                    byte[] page = System.Text.Encoding.ASCII.GetBytes("[URL=http://i/x.jpg][IMG]http://p/x.jpg[/IMG][/URL]");
+                    c.Response.OutputStream.Write(page, 0, page.Length);
+                    c.Response.Close();
+                }, null);
+                Plugin plugin = PluginControl.Instance.pluginsCollection[0];
+                plugin.UploadStepsList[0][0] = "GET";
+                plugin.UploadStepsList[0][1] = site.Prefixes.Cast<string>().Single();
+                int retries;
+                Assert.Equal("http://i/x.jpg", Upload(MakeFile(1000), "StandIn", out retries).imageLink);
+            }
+            Assert.Equal("alice:s3cret", signedIn);
         }
 
         [Fact]

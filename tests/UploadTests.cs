@@ -149,13 +149,15 @@ namespace IIIU.Tests
         [Fact]
         public void FailingUploadIsRetriedThenEndsInErrorsAndMovesBackToWait()
         {
+            // several files at a time with the Active tab never shown (Mono: its list has no window to ask)
             folder.Host.Dispose();
-            string[] paths = Drop("Set A/a.jpg", "Set A/b.jpg");
+            UI.Find<NumericUpDown>(window, "ConcurentUploadsBox").Value = 3;
+            string[] paths = Drop("Set A/a.jpg", "Set A/b.jpg", "Set A/c.jpg", "Set A/d.jpg", "Set A/e.jpg", "Set A/f.jpg");
             using (ModalAnswerer modal = Upload())
                 Assert.Equal(new[] { "Retry  1/10" }, modal.Captions);
 
             Assert.Contains("Reason of retry #1", Log);
-            Assert.Equal(paths, Column("ErrorLinksList", 0));
+            Assert.Equal(paths, Column("ErrorLinksList", 0).OrderBy(p => p));
             Assert.All(Column("ErrorLinksList", 3), reason => Assert.Contains("Connection refused", reason));
             Assert.False(File.Exists(folder.PathOf("UploadedLinks.xml")));
 
@@ -163,9 +165,9 @@ namespace IIIU.Tests
             foreach (ListViewItem item in List("ErrorLinksList").Items)
                 item.Selected = true;
             UI.Call(window, "ErrorsMoveToWaitSelectedMenuItem_Click");
-            Assert.Equal(paths, Column("WaitLinksList", 0));
-            Assert.Equal(new[] { "Retry", "Retry" }, Column("WaitLinksList", 3));
-            Assert.Equal(new[] { "Wait - 2", "Errors - 0" }, new[] { window.MainTabControl.TabPages[0].Text, window.MainTabControl.TabPages[3].Text });
+            Assert.Equal(paths, Column("WaitLinksList", 0).OrderBy(p => p));
+            Assert.All(Column("WaitLinksList", 3), status => Assert.Equal("Retry", status));
+            Assert.Equal(new[] { "Wait - 6", "Errors - 0" }, new[] { window.MainTabControl.TabPages[0].Text, window.MainTabControl.TabPages[3].Text });
         }
 
         [Fact]

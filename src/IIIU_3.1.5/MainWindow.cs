@@ -547,7 +547,7 @@ namespace IIIU
 
         void SetProgress(FileUploader f, long uploaded, long correctsize)
         {
-            if (ActiveLinksList.InvokeRequired) {
+            if (ActiveLinksList.InvokeRequired || InvokeRequired) {
                 delSetProgress method = new delSetProgress(SetProgress);
                 Invoke(method, new object[] { f, uploaded, correctsize });
                 return;
@@ -575,7 +575,7 @@ namespace IIIU
 		
         void ReportRetry(FileUploader f)
         {
-            if (ActiveLinksList.InvokeRequired) {
+            if (ActiveLinksList.InvokeRequired || InvokeRequired) {
                 delReportRetry method = new delReportRetry(ReportRetry);
                 Invoke(method, new object[] { f });
                 return;

@@ -297,6 +297,8 @@ namespace IIIU
                         hwr.Method = curMethod;
                         hwr.UserAgent = Options.Instance.httpUserAgent;
                         hwr.Timeout = Options.Instance.ImageUploadTO;
+                        if (Options.Instance.UseAuthentication)
+                            hwr.Credentials = new NetworkCredential(Options.Instance.Login, Options.Instance.Password);
                         hwr.AllowAutoRedirect = true;
                         hwr.KeepAlive = isKeepAlive;
                         hwr.ServicePoint.Expect100Continue = curExpect100;
@@ -659,12 +661,15 @@ namespace IIIU
             Font font = Settings.Default.TextAddFont;
 
             // Create bitmap            
-            Bitmap bitmap = new Bitmap(fPath);
-            bitmap.SetResolution(300, 300);
-            Graphics graphics = Graphics.FromImage(bitmap);
+            Bitmap bitmap = null;
+            Graphics graphics = null;
 
             try
             {
+                bitmap = new Bitmap(fPath);
+                bitmap.SetResolution(300, 300);
+                graphics = Graphics.FromImage(bitmap);
+
                 graphics.PageUnit = GraphicsUnit.Pixel;
                 if (Options.Instance.UseAntialias)
                     graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -716,8 +721,8 @@ namespace IIIU
                 textBrush.Dispose();
                 borderBrush.Dispose();
                 font = null;
-                graphics.Dispose();
-                bitmap.Dispose();
+                if (graphics != null) graphics.Dispose();
+                if (bitmap != null) bitmap.Dispose();
             }
 
             return retPath;
