@@ -1824,6 +1824,7 @@ finally
             this.ParametersList.View = View.Details;
             this.ParametersList.DoubleClick += new EventHandler(this.EditParameterButton_Click);
             this.ParametersList.KeyDown += new KeyEventHandler(this.ParametersList_KeyDown);
+            this.ParametersList.PreviewKeyDown += new PreviewKeyDownEventHandler(MainWindow.LinksList_PreviewKeyDown);
             // 
             // columnHeader7
             // 
@@ -2076,6 +2077,7 @@ finally
             this.FormValuesList.View = View.Details;
             this.FormValuesList.DoubleClick += new EventHandler(this.EditFormValueButton_Click);
             this.FormValuesList.KeyDown += new KeyEventHandler(this.FormValuesList_KeyDown);
+            this.FormValuesList.PreviewKeyDown += new PreviewKeyDownEventHandler(MainWindow.LinksList_PreviewKeyDown);
             // 
             // columnHeader1
             // 
@@ -2199,6 +2201,7 @@ finally
             this.UploadStepsList.View = View.Details;
             this.UploadStepsList.DoubleClick += new EventHandler(this.EditUploadStepButton_Click);
             this.UploadStepsList.KeyDown += new KeyEventHandler(this.UploadStepsList_KeyDown);
+            this.UploadStepsList.PreviewKeyDown += new PreviewKeyDownEventHandler(MainWindow.LinksList_PreviewKeyDown);
             // 
             // MethodColumn
             // 

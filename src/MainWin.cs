@@ -601,6 +601,7 @@ namespace IIIU
 			this.WaitLinksList.DragDrop += new System.Windows.Forms.DragEventHandler(this.WaitLinksList_DragDrop);
 			this.WaitLinksList.DragEnter += new System.Windows.Forms.DragEventHandler(this.WaitLinksList_DragEnter);
 			this.WaitLinksList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.WaitLinksList_KeyDown);
+			this.WaitLinksList.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(LinksList_PreviewKeyDown);
 			// 
 			// WFilePathColumn
 			// 

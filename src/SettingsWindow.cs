@@ -3402,6 +3402,7 @@ namespace IIIU
             FeedsList.UseCompatibleStateImageBehavior = false;
             FeedsList.View = View.Details;
             FeedsList.KeyDown += new KeyEventHandler(FeedsList_KeyDown);
+            FeedsList.PreviewKeyDown += new PreviewKeyDownEventHandler(MainWindow.LinksList_PreviewKeyDown);
             FeedsList.MouseDoubleClick += new MouseEventHandler(FeedsList_MouseDoubleClick);
             //
             // FeedNameColumn

@@ -89,6 +89,11 @@ namespace IIIU.Tests
             get { return (int)OnWindow(() => MainWindow.myMainWindow.Width); }
         }
 
+        public System.Drawing.Point Location
+        {
+            get { return (System.Drawing.Point)OnWindow(() => MainWindow.myMainWindow.Location); }
+        }
+
         public bool Close(int width)
         {
             OnWindow(() => { MainWindow.myMainWindow.Width = width; MainWindow.myMainWindow.Close(); return null; });
@@ -109,6 +114,8 @@ namespace IIIU.Tests
                 saved.RememberSizeAndPosition = true;
                 saved.Width = 900;
                 saved.Height = 700;
+                saved.LocX = 37;
+                saved.LocY = 41;
                 OptionsControl.SaveSettings(saved, folder.PathOf("Settings.xml"));
                 Directory.CreateDirectory(folder.PathOf("Languages"));
                 File.WriteAllLines(folder.PathOf("Languages", "Test.ulng"), new[] { "[Language]Test", "[Author]-", "[Version]1", "[Main Window]", "<Add Files", ">Files, please" });
@@ -124,6 +131,7 @@ namespace IIIU.Tests
 
                 Assert.Equal("Files, please", program.Text("AddFilesButton"));
                 Assert.Equal(900, program.Width);
+                Assert.Equal(new System.Drawing.Point(37, 41), program.Location);
                 Assert.True(File.Exists(folder.PathOf("Templates", "Forum(default).tpl")));
                 Assert.True(File.Exists(folder.PathOf("Templates", "HTML.tpl")));
                 Assert.Equal("/tmp/a.jpg", program.Item("WaitLinksList", 0, 0));

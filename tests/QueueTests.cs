@@ -67,6 +67,15 @@ namespace IIIU.Tests
                 i.Selected = rows.Contains(i.Index);
         }
 
+        // A key pressed on the wait list as Mono hands it on: Ctrl+arrows are focus keys unless PreviewKeyDown makes them input keys
+        private static void Press(MainWindow w, Keys keys)
+        {
+            PreviewKeyDownEventArgs preview = new PreviewKeyDownEventArgs(keys);
+            UI.Call(w.WaitLinksList, "OnPreviewKeyDown", preview);
+            if (preview.IsInputKey)
+                UI.Call(w, "WaitLinksList_KeyDown", w.WaitLinksList, new KeyEventArgs(keys));
+        }
+
         [Fact]
         public void AddFilesAndAddFolderQueueWithTheSetNameHostingAndParametersGiven()
         {
@@ -212,13 +221,13 @@ namespace IIIU.Tests
                 Assert.Equal(new[] { "d.jpg", "c.jpg", "e.jpg", "b.jpg", "a.jpg" }, Names(list));
 
                 Select(list, 1, 2);
-                UI.Call(w, "WaitLinksList_KeyDown", list, new KeyEventArgs(Keys.Control | Keys.Up));
+                Press(w, Keys.Control | Keys.Up);
                 Assert.Equal(new[] { "c.jpg", "e.jpg", "d.jpg", "b.jpg", "a.jpg" }, Names(list));
                 Select(list, 3, 4);
-                UI.Call(w, "WaitLinksList_KeyDown", list, new KeyEventArgs(Keys.Control | Keys.Down));
+                Press(w, Keys.Control | Keys.Down);
                 Assert.Equal(new[] { "c.jpg", "e.jpg", "d.jpg", "b.jpg", "a.jpg" }, Names(list));
                 Select(list, 0, 1);
-                UI.Call(w, "WaitLinksList_KeyDown", list, new KeyEventArgs(Keys.Control | Keys.Down));
+                Press(w, Keys.Control | Keys.Down);
                 Assert.Equal(new[] { "d.jpg", "c.jpg", "e.jpg", "b.jpg", "a.jpg" }, Names(list));
             }
         }
@@ -277,6 +286,7 @@ namespace IIIU.Tests
                     UI.Call(w, "OpenFilesListMenuItem_Click");
                 Assert.Equal(before, w.WaitLinksList.Items.Cast<ListViewItem>().Select(Row).ToArray());
                 Assert.Equal(new[] { true, false }, w.WaitLinksList.Items.Cast<ListViewItem>().Select(i => i.Checked));
+                Assert.Equal(new[] { Color.Black, Color.DimGray }, w.WaitLinksList.Items.Cast<ListViewItem>().Select(i => i.ForeColor));
                 Assert.Equal(1, w.ProgressBar.Maximum);
                 Assert.Equal("Wait - 2", w.MainTabControl.TabPages[0].Text);
             }

@@ -112,6 +112,7 @@ namespace IIIU.Tests
                 Assert.Equal("Big", size.Text);
                 Assert.True(adult.Checked);
                 Assert.Equal("cats", UI.Find<TextBox>(dialog, "tag").Text);
+                Assert.All(UI.Find<Panel>(dialog, "ParamsPanel").Controls.OfType<Label>(), title => Assert.True(title.Height >= title.PreferredHeight));
 
                 size.Text = "Small";
                 adult.Checked = false;

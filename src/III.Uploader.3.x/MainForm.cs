@@ -437,6 +437,13 @@ namespace IIIU
         #endregion
 
         #region Keydown functionality for LinksLists
+        // Mono takes Ctrl+Up and Ctrl+Down for focus keys; as input keys they reach the KeyDown handlers that move items
+        internal static void LinksList_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (e.Control && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
+                e.IsInputKey = true;
+        }
+
         private void WaitLinksList_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Space && Uploading)

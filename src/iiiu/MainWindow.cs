@@ -355,6 +355,7 @@ namespace IIIU
             // Applying size and position of window
             if (Options.Instance.RememberSizeAndPosition == true)
             {
+                this.StartPosition = FormStartPosition.Manual;
                 this.Location = new Point(Options.Instance.LocX, Options.Instance.LocY);
                 this.Size = new Size(Options.Instance.Width, Options.Instance.Height);
                 this.WindowState = Settings.Default.WinState;
@@ -522,6 +523,7 @@ namespace IIIU
                         LVI.Checked = false;
                         this.WaitLinksList.Items.Add(LVI);
                         LVI.Checked = isChecked;
+                        if (!isChecked) LVI.ForeColor = System.Drawing.Color.DimGray;
                     }
 
                     itemCollection = new ListViewItem[CList.Count];

@@ -170,12 +170,12 @@ namespace IIIU
                 if (CtrlType == "Text box" || CtrlType == "List of values")
                 {
                     L = new Label();
-                    L.Height = 13;
                     L.Width = ParamsPanel.Width - Xc;
                     L.Text = pTitle + ":";
                     L.Location = new Point(Xc, Yc);
                     L.Name = "";
                     ParamsPanel.Controls.Add(L);
+                    L.Height = L.PreferredHeight;
                     Yc = Yc + L.Height + Padding;
                 }
                 if (CtrlType == "Text box")
