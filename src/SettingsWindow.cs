@@ -657,8 +657,9 @@ namespace IIIU
                         if (File.Exists(Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl"))
                         {
                             File.Delete(Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl");
-                            TemplatesBox.Items.Remove(TemplatesBox.Text);
+                            string deleted = TemplatesBox.Text;
                             TemplatesBox.SelectedIndex = 0;
+                            TemplatesBox.Items.Remove(deleted);
                         }
                     }
                     catch
@@ -729,8 +730,9 @@ namespace IIIU
                         if (File.Exists(Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl"))
                         {
                             File.Delete(Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl");
-                            TemplatesBox.Items.Remove(TemplatesBox.Text);
+                            string deleted = TemplatesBox.Text;
                             TemplatesBox.SelectedIndex = 0;
+                            TemplatesBox.Items.Remove(deleted);
                         }
                     }
                     catch
@@ -873,7 +875,7 @@ namespace IIIU
             else
             {
                 FormatBox.SelectedText = "<div align=\"right\">" + FormatBox.SelectedText + "</div>";
-                OffSet = 7 + 13;
+                OffSet = 7 + 12;
             }
 
             FormatBox.Select(CurSelStart + OffSet, CurSelLength);
@@ -1424,16 +1426,16 @@ namespace IIIU
             Text = tr.GetTranslation("Output Settings");
 
             //Template page
-            SettingsTabControl.TabPages[0].Text = tr.GetTranslation("Template");
+            TemplatesPage.Text = tr.GetTranslation("Template");
             AddonGroupBox.Text = tr.GetTranslation("Addon");
             QuantityLabel.Text = tr.GetTranslation("# - The quantity of links in a set");
             FormattingGroupBox.Text = tr.GetTranslation("Formatting");
 
             //Upload page
-            SettingsTabControl.TabPages[1].Text = tr.GetTranslation("Hosting default settings");
+            UploadingPage.Text = tr.GetTranslation("Hosting default settings");
 
             //Text on images
-            SettingsTabControl.TabPages[2].Text = tr.GetTranslation("Text on images settings");
+            TextOnImagesPage.Text = tr.GetTranslation("Text on images settings");
             WriteTextGroupBox.Text = tr.GetTranslation("Write the following text on each uploaded image:");
             FontSelectButton.Text = tr.GetTranslation("Select Font");
             ColorSelectButton.Text = tr.GetTranslation("Font Color");

@@ -124,9 +124,15 @@ namespace IIIU.Tests
         [Fact]
         public void SettingsOkStoresThePagesAndTemplatesAreKept()
         {
+            // the language is read from the program's folder
+            Options.Instance.ProgramDirectory = ProgramFolder.Dir;
+            Options.Instance.CurrentLanguage = "Test.ulng";
+            string languages = Directory.CreateDirectory(Path.Combine(ProgramFolder.Dir, "Languages")).FullName;
+            File.WriteAllLines(Path.Combine(languages, "Test.ulng"), new[] { "[Language]Test", "[Author]-", "[Version]1", "[Main Window]", "<Template", ">Templates!" });
             using (SettingsWindow settings = new SettingsWindow())
             {
                 settings.Show();
+                Assert.Equal("Templates!", UI.Find<TabPage>(settings, "TemplatesPage").Text);
                 settings.UserAgentBox.Text = "Agent/1.0";
                 settings.MaximumGlobalRetriesBox.Value = 3;
                 UI.Find<TextBox>(settings, "FtpLoginBox").Text = "ftpuser";
@@ -139,6 +145,12 @@ namespace IIIU.Tests
 
                 using (new ModalAnswerer(f => { if (f is NewTemplateName) ((NewTemplateName)f).NameBox.Text = "Mine"; return DialogResult.OK; }))
                     UI.Call(settings, "AddButton_Click");
+                UI.Find<RadioButton>(settings, "HTMLRadioButton").Checked = true;
+                settings.FormatBox.Text = "[IMAGELINK]";
+                settings.FormatBox.SelectAll();
+                UI.Call(settings, "RightButton_Click");
+                Assert.Equal("[IMAGELINK]", settings.FormatBox.SelectedText);
+                UI.Find<RadioButton>(settings, "ForumRadioButton").Checked = true;
                 settings.FormatBox.Text = "[IMAGESBLOCK][IMAGELINK][/IMAGESBLOCK]";
                 UI.Call(settings, "SaveButton_Click");
                 Assert.Equal("True\n[IMAGESBLOCK][IMAGELINK][/IMAGESBLOCK]", File.ReadAllText(Path.Combine(Options.Instance.TemplatesDirectory, "Mine.tpl")).Replace("\r", ""));
@@ -153,7 +165,26 @@ namespace IIIU.Tests
                 }
                 Assert.False(settings.FormatBox.Enabled);
                 Assert.True(File.Exists(Path.Combine(Options.Instance.TemplatesDirectory, "Forum(default).tpl")));
+
+                // a deleted template, or a new one cancelled, leaves the box for the first one
+                templates.SelectedItem = "Mine";
+                using (new ModalAnswerer())
+                    UI.Call(settings, "DeleteButton_Click");
+                using (new ModalAnswerer(f => { if (f is NewTemplateName) ((NewTemplateName)f).NameBox.Text = "New"; return DialogResult.OK; }))
+                    UI.Call(settings, "AddButton_Click");
+                using (new ModalAnswerer())
+                    UI.Call(settings, "CancelEditButton_Click");
+                Assert.Equal(new[] { "Forum(default)", "HTML" }, templates.Items.Cast<string>());
+                UI.Call(settings, "OkSettingsButton_Click");
+                Assert.Equal("Forum(default)", Options.Instance.CurrentTemplate);
             }
+
+            string page = null;
+            using (UploadedLinks links = ShowLinks(TwoSets()))
+            using (new ModalAnswerer(f => { page = ((SettingsWindow)f).SettingsTabControl.SelectedTab.Name; return DialogResult.Cancel; }))
+                UI.Call(links, "ReformatButton_Click");
+            Assert.Equal("TemplatesPage", page);
+            Directory.Delete(languages, true);
         }
     
         private static string Image(string path, string link, string preview, int date)

@@ -714,7 +714,7 @@ namespace IIIU
         {
             using (SettingsWindow sw = new SettingsWindow())
             {
-                sw.SettingsList.Items[3].PerformClick();
+                sw.SettingsTabControl.SelectedIndex = 3;
                 sw.DoActivation = true;
                 if (sw.ShowDialog() == DialogResult.OK)
                 {
