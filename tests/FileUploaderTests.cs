@@ -110,13 +110,9 @@ namespace IIIU.Tests
             Options.Instance.Login = "alice";
             Options.Instance.Password = "s3cret";
             string signedIn = null;
-            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
             using (HttpListener site = new HttpListener())
             {
-                site.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                site.Prefixes.Add("http://127.0.0.1:" + StandInHost.FreePort() + "/");
                 site.AuthenticationSchemes = AuthenticationSchemes.Basic;
                 site.Start();
                 site.BeginGetContext(r =>

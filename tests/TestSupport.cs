@@ -23,10 +23,7 @@ namespace IIIU.Tests
 
         public StandInHost()
         {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            Port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            Port = FreePort();
             process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepoDirectory, "stubs", "imagehost.py") + "\" " + Port + " \"" + TempDir() + "\"") { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
@@ -36,6 +33,15 @@ namespace IIIU.Tests
         }
 
         public string Url { get { return "http://127.0.0.1:" + Port; } }
+
+        public static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
 
         // The stand-in plugin, loaded as the main window loads plugins
         public Plugin LoadPlugin()
