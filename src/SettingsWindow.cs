@@ -401,7 +401,7 @@ namespace IIIU
 		}
 
         #region SettingsList
-        private void SettingsList_ItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
+        internal void SettingsList_ItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
 		{
 			if(e.ClickedItem.BackColor != Color.RoyalBlue)
 			{
@@ -442,7 +442,7 @@ namespace IIIU
                 if (e.TabPageIndex < SettingsList.Items.Count)
                 {
                     DoActivation = false;
-                    SettingsList.Items[e.TabPageIndex].PerformClick();
+                    SettingsList_ItemClicked(SettingsList, new ToolStripItemClickedEventArgs(SettingsList.Items[e.TabPageIndex]));
                 }
             }
             else
@@ -759,6 +759,7 @@ namespace IIIU
 
                         TemplatesBox.Items.Add(nName);
                         TemplatesBox.SelectedItem = nName;
+                        TemplatesBox_SelectedItemChanged(TemplatesBox, EventArgs.Empty);
 
                         Editting(true);
                         ItsNewTemplate = true;

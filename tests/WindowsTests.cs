@@ -133,6 +133,11 @@ namespace IIIU.Tests
             {
                 settings.Show();
                 Assert.Equal("Templates!", UI.Find<TabPage>(settings, "TemplatesPage").Text);
+                // a tab click moves the list's highlight, and the next click in the list changes the page
+                settings.SettingsTabControl.SelectedIndex = 1;
+                Assert.Equal(System.Drawing.Color.RoyalBlue, settings.SettingsList.Items[1].BackColor);
+                UI.Call(settings, "SettingsList_ItemClicked", settings.SettingsList, new ToolStripItemClickedEventArgs(settings.SettingsList.Items[2]));
+                Assert.Equal(2, settings.SettingsTabControl.SelectedIndex);
                 settings.UserAgentBox.Text = "Agent/1.0";
                 settings.MaximumGlobalRetriesBox.Value = 3;
                 UI.Find<TextBox>(settings, "FtpLoginBox").Text = "ftpuser";
@@ -170,8 +175,9 @@ namespace IIIU.Tests
                 templates.SelectedItem = "Mine";
                 using (new ModalAnswerer())
                     UI.Call(settings, "DeleteButton_Click");
-                using (new ModalAnswerer(f => { if (f is NewTemplateName) ((NewTemplateName)f).NameBox.Text = "New"; return DialogResult.OK; }))
+                using (new ModalAnswerer(f => { if (f is NewTemplateName) ((NewTemplateName)f).NameBox.Text = "AAA"; return DialogResult.OK; }))
                     UI.Call(settings, "AddButton_Click");
+                Assert.Equal("", settings.FormatBox.Text);
                 using (new ModalAnswerer())
                     UI.Call(settings, "CancelEditButton_Click");
                 Assert.Equal(new[] { "Forum(default)", "HTML" }, templates.Items.Cast<string>());
@@ -181,9 +187,9 @@ namespace IIIU.Tests
 
             string page = null;
             using (UploadedLinks links = ShowLinks(TwoSets()))
-            using (new ModalAnswerer(f => { page = ((SettingsWindow)f).SettingsTabControl.SelectedTab.Name; return DialogResult.Cancel; }))
+            using (new ModalAnswerer(f => { page = ((SettingsWindow)f).SettingsTabControl.SelectedTab.Name + ((SettingsWindow)f).SettingsList.Items[3].BackColor.Name; return DialogResult.Cancel; }))
                 UI.Call(links, "ReformatButton_Click");
-            Assert.Equal("TemplatesPage", page);
+            Assert.Equal("TemplatesPageRoyalBlue", page);
             Directory.Delete(languages, true);
         }
     

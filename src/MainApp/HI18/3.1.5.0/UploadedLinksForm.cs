@@ -714,7 +714,7 @@ namespace IIIU
         {
             using (SettingsWindow sw = new SettingsWindow())
             {
-                sw.SettingsTabControl.SelectedIndex = 3;
+                sw.SettingsList_ItemClicked(sw.SettingsList, new ToolStripItemClickedEventArgs(sw.SettingsList.Items[3]));
                 sw.DoActivation = true;
                 if (sw.ShowDialog() == DialogResult.OK)
                 {
