@@ -831,6 +831,7 @@ namespace IIIU
 			this.CompletedLinksList.DragDrop += new System.Windows.Forms.DragEventHandler(this.WaitLinksList_DragDrop);
 			this.CompletedLinksList.DragEnter += new System.Windows.Forms.DragEventHandler(this.WaitLinksList_DragEnter);
 			this.CompletedLinksList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.WaitLinksList_KeyDown);
+			this.CompletedLinksList.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(LinksList_PreviewKeyDown);
 			// 
 			// CFilePathColumn
 			// 
@@ -997,6 +998,7 @@ namespace IIIU
 			this.ErrorLinksList.DragDrop += new System.Windows.Forms.DragEventHandler(this.WaitLinksList_DragDrop);
 			this.ErrorLinksList.DragEnter += new System.Windows.Forms.DragEventHandler(this.WaitLinksList_DragEnter);
 			this.ErrorLinksList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.WaitLinksList_KeyDown);
+			this.ErrorLinksList.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(LinksList_PreviewKeyDown);
 			// 
 			// EFilePathColumn
 			// 

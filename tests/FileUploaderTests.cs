@@ -34,13 +34,13 @@ namespace IIIU.Tests
         }
 
         // A wait-list row as the main window builds it: file, size, set, ..., hosting (4), parameters (5), folder (6)
-        private FileUploader Upload(string file, string hosting, out int retries)
+        private FileUploader Upload(string file, string hosting, out int retries, Action onRetry = null)
         {
             ListViewItem item = new ListViewItem(new string[] { file, "", "Set", "", hosting, "Port=" + host.Port, "0", "", "", "" });
             FileUploader uploader = new FileUploader(item);
             int completed = 0, r = 0;
             uploader.UploadCompleted += f => completed++;
-            uploader.ReportRetry += f => r++;
+            uploader.ReportRetry += f => { r++; if (onRetry != null) onRetry(); };
             uploader.StartUpload();
             Assert.Equal(1, completed);
             retries = r;
@@ -79,10 +79,15 @@ namespace IIIU.Tests
             Options.Instance.TextAddColor = System.Drawing.Color.Black.ToArgb();
             Options.Instance.TopOffset = "10";
             Options.Instance.LeftOffset = "10";
+            // the host refuses the first attempt; the retried one must send the stamped copy too
+            string[] step = PluginControl.Instance.pluginsCollection[0].UploadStepsList[0];
+            string url = step[1];
+            step[1] = url.Replace("{PORT}", "1");
             int retries;
-            FileUploader uploader = Upload(file, "StandIn", out retries);
+            FileUploader uploader = Upload(file, "StandIn", out retries, () => step[1] = url);
 
             Assert.Equal("Completed", uploader.uploadState);
+            Assert.Equal(1, retries);
             byte[] uploaded = new WebClient().DownloadData(uploader.imageLink);
             Assert.Equal(new byte[] { 0xFF, 0xD8 }, new byte[] { uploaded[0], uploaded[1] });
             using (System.Drawing.Bitmap stamped = new System.Drawing.Bitmap(new MemoryStream(uploaded)))

@@ -200,12 +200,7 @@ namespace IIIU
             paramsHT.Add("{URLINDEX}", i);
             paramsHT.Add("{BOUNDARY}", BoundaryString);
 
-            // Get file name with text added
             String fPathWithText = null;
-            if (Options.Instance.TextAdd != "")
-            {
-                fPathWithText = DrawTextOnImage(inputFile);
-            }
 
             string curMethod = "GET";
             string curContentType = "";
@@ -232,6 +227,12 @@ namespace IIIU
                             if (CancellationPending)
                                 break;
                         }
+                    }
+
+                    // Get file name with text added
+                    if (Options.Instance.TextAdd != "")
+                    {
+                        fPathWithText = DrawTextOnImage(inputFile);
                     }
 
                     State = "";
