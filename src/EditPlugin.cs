@@ -555,13 +555,13 @@ namespace IIIU
                 }
             }
 
-            paramsHT.Add("{FILENAME}", Path.GetFileName(fileName));
-            paramsHT.Add("{FILEPATH}", fileName);
-            paramsHT.Add("{LOGIN}", plugin.HostingLogin);
-            paramsHT.Add("{PASSWORD}", plugin.HostingPassword);
-            paramsHT.Add("{FOLDERID}", "folder_id");
-            paramsHT.Add("{URLINDEX}", UrlListIndex);
-            paramsHT.Add("{BOUNDARY}", boundary);
+            paramsHT["{FILENAME}"] = Path.GetFileName(fileName);
+            paramsHT["{FILEPATH}"] = fileName;
+            paramsHT["{LOGIN}"] = plugin.HostingLogin;
+            paramsHT["{PASSWORD}"] = plugin.HostingPassword;
+            paramsHT["{FOLDERID}"] = "folder_id";
+            paramsHT["{URLINDEX}"] = UrlListIndex;
+            paramsHT["{BOUNDARY}"] = boundary;
 
             FileInfo fi = new FileInfo(fileName);
             fileSize = fi.Length / 1024;
@@ -720,7 +720,7 @@ namespace IIIU
                             WriteMessageToLog("Post content:", Color.DimGray);
                             WriteMessageToLog(requestContent);
 
-                            byte[] tosend = System.Text.Encoding.ASCII.GetBytes(requestContent);
+                            byte[] tosend = responseEncoding.GetBytes(requestContent);
                             requestStream = wReq.GetRequestStream();
                             requestStream.Write(tosend, 0, tosend.Length);
                             requestStream.Close();
@@ -1952,7 +1952,7 @@ finally
             this.FileSizeMinBox.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(204)));
             this.FileSizeMinBox.Location = new Point(9, 39);
             this.FileSizeMinBox.Maximum = new decimal(new int[] {
-            0,
+            1024000,
             0,
             0,
             0});

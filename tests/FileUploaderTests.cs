@@ -34,9 +34,9 @@ namespace IIIU.Tests
         }
 
         // A wait-list row as the main window builds it: file, size, set, ..., hosting (4), parameters (5), folder (6)
-        private FileUploader Upload(string file, string hosting, out int retries, Action onRetry = null)
+        private FileUploader Upload(string file, string hosting, out int retries, Action onRetry = null, string parameters = "")
         {
-            ListViewItem item = new ListViewItem(new string[] { file, "", "Set", "", hosting, "Port=" + host.Port, "0", "", "", "" });
+            ListViewItem item = new ListViewItem(new string[] { file, "", "Set", "", hosting, "Port=" + host.Port + parameters, "0", "", "", "" });
             FileUploader uploader = new FileUploader(item);
             int completed = 0, r = 0;
             uploader.UploadCompleted += f => completed++;
@@ -52,7 +52,8 @@ namespace IIIU.Tests
         {
             string file = MakeFile(5000);
             int retries;
-            FileUploader uploader = Upload(file, "StandIn", out retries);
+            // a parameter of the plugin named like a built-in one
+            FileUploader uploader = Upload(file, "StandIn", out retries, null, "~|~Login=me");
 
             Assert.Equal("Completed", uploader.uploadState);
             Assert.StartsWith(host.Url + "/img/", uploader.imageLink);
@@ -89,7 +90,7 @@ namespace IIIU.Tests
             Assert.Equal("Completed", uploader.uploadState);
             Assert.Equal(1, retries);
             byte[] uploaded = new WebClient().DownloadData(uploader.imageLink);
-            Assert.Equal(new byte[] { 0xFF, 0xD8 }, new byte[] { uploaded[0], uploaded[1] });
+            Assert.Equal(new byte[] { 0x89, (byte)'P' }, new byte[] { uploaded[0], uploaded[1] });
             using (System.Drawing.Bitmap stamped = new System.Drawing.Bitmap(new MemoryStream(uploaded)))
             {
                 int dark = 0;

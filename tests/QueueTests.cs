@@ -246,11 +246,14 @@ namespace IIIU.Tests
                 UI.Call(w, "WaitLinksList_DragDrop", w.WaitLinksList, UI.Drop(f[0], copy, f[0], f[1]));
                 ListView list = w.WaitLinksList;
 
+                Control.CheckForIllegalCrossThreadCalls = true; // the search runs on a worker: only the window's thread may touch the list
                 using (ModalAnswerer answers = Answer(null, null, DialogResult.No))
                 {
                     UI.Call(w, "FindDuplicateFilesMenuItem_Click");
                     UI.WaitFor(() => answers.Captions.Count == 1 && UI.Field<Button>(w, "FindDuplicatesButton").Enabled);
+                    Assert.Equal(new[] { "Report" }, answers.Captions);
                 }
+                Control.CheckForIllegalCrossThreadCalls = false;
                 Assert.Equal(6, list.Items.Count);
                 Assert.Equal(new[] { 2, 4, 5 }, list.Items.Cast<ListViewItem>().Where(i => i.BackColor == Color.Orange).Select(i => i.Index));
 

@@ -135,7 +135,7 @@ namespace IIIU.Tests
                     PluginControl.SavePlugin(p, Path.Combine(server.Dir, n + ".xml"));
                     return server.Url + "/" + n + ".xml";
                 }).ToArray();
-                Options.Instance.UpdatePluginsLink = server.Put("plugins.txt", links[0], "", links[1] + "\r");
+                Options.Instance.UpdatePluginsLink = server.Put("plugins.txt", links[0], "", links[1] + "\r", server.Put("Readme.txt", "not a plugin"));
                 MainWindow window = folder.Start();
                 List<string> captions = InPluginManager(window, pm =>
                 {
@@ -147,6 +147,7 @@ namespace IIIU.Tests
 
                 Assert.Equal(new[] { "Update plugins", "Plugins updating error!", "Plugin manager" }, captions);
                 Assert.True(File.Exists(folder.PathOf("Plugins", "One.xml")));
+                Assert.False(File.Exists(folder.PathOf("Plugins", "Readme.txt")));
                 Assert.Equal(new[] { "One", "StandIn", "Two" }, Hostings());
             }
         }
@@ -194,6 +195,15 @@ namespace IIIU.Tests
                 Options.Instance.CheckForUpdate = true;
                 MainWindow window = folder.Start();
                 UI.WaitFor(() => Log(window).Contains("Program is up-to-date!"));
+
+                // a minor number of two digits is a number, not digits to join: 0.12 is older than 1.0.0
+                Options.Instance.UpdateURL = server.Put("older.txt", "0.12", info, info, info);
+                using (new ModalAnswerer(f => DialogResult.No))
+                {
+                    UI.Call(window, "CheckForUpdatesMenuItem_Click");
+                    UI.WaitFor(() => Log(window).Split(new[] { "Program is up-to-date!" }, StringSplitOptions.None).Length == 3);
+                }
+                Assert.DoesNotContain("A new version (0.12) is available!", Log(window));
 
                 Options.Instance.UpdateURL = server.Put("short.txt", "99.0.0", info, info);
                 UI.Call(window, "CheckForUpdatesMenuItem_Click");

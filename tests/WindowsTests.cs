@@ -38,6 +38,7 @@ namespace IIIU.Tests
             {
                 host.LoadPlugin();
                 Plugin.Instance.ParametersList[0][3] = host.Port.ToString();
+                Plugin.Instance.ParametersList.Add(new string[] { "Login", "Login", "", "me", "Text box" }); // named like a built-in one
                 using (EditPlugin editor = new EditPlugin())
                 {
                     editor.PluginNameBox.Text = "StandIn";
@@ -63,6 +64,7 @@ namespace IIIU.Tests
         {
             Plugin p = new Plugin();
             PluginControl.LoadPlugin(ref p, Path.Combine(StandInHost.RepoDirectory, "stubs", "StandIn.xml"));
+            p.FileSizeMin = 10;
 
             using (EditPlugin editor = EditorOf(p))
             {
@@ -73,6 +75,7 @@ namespace IIIU.Tests
             Plugin back = null;
             PluginControl.LoadPlugin(ref back, Path.Combine(Options.Instance.PluginsDirectory, "Saved.xml"));
             Assert.Equal("Saved", back.PluginName);
+            Assert.Equal(10, back.FileSizeMin);
             Assert.Equal(p.UploadStepsList[0], back.UploadStepsList[0]);
             Assert.Equal(p.FormValuesList[0], back.FormValuesList[0]);
             Assert.Equal(p.ParametersList[0], back.ParametersList[0]);
@@ -118,6 +121,12 @@ namespace IIIU.Tests
                 adult.Checked = false;
                 UI.Call(dialog, "OkButton_Click");
                 Assert.Equal("size=1~|~adult=no~|~tag=cats", dialog.savedParamsString);
+
+                // Enter in the set name box confirms the edited values too
+                UI.Find<TextBox>(dialog, "tag").Text = "dogs";
+                UI.Call(dialog, "SetNameBox_KeyDown", dialog.SetNameBox, new KeyEventArgs(Keys.Return));
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal("size=1~|~adult=no~|~tag=dogs", dialog.savedParamsString);
             }
         }
 

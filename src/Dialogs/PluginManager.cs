@@ -132,7 +132,9 @@ namespace IIIU
                         string link = line.Trim();
                         if (link == "")
                             continue;
-                        string name = link.Substring(link.LastIndexOf("/") + 1);
+                        string name = link.Substring(link.LastIndexOfAny(new char[] { '/', '\\' }) + 1);
+                        if (Path.GetExtension(name).ToLower() != ".xml")
+                            continue;
                         wc.DownloadFile(link, Options.Instance.PluginsDirectory + "\\" + name);
                         got.Add(name);
                     }

@@ -31,12 +31,10 @@ namespace IIIU
             }
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(updaterURL);
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
-            StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(28591), false);
-            string Source = sr.ReadToEnd();
-            sr.Close();
-            response.Close();
+            string Source;
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(28591), false))
+                Source = sr.ReadToEnd();
 
 
             File.WriteAllText(Options.Instance.UpdaterPath, Source, Encoding.GetEncoding(28591));
@@ -55,12 +53,9 @@ namespace IIIU
                 WriteMessageToLog(updateFiles[i]);
 
                 request = (HttpWebRequest)WebRequest.Create(updateFiles[i]);
-                response = (HttpWebResponse)request.GetResponse();
-
-                sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(28591), false);
-                Source = sr.ReadToEnd();
-                sr.Close();
-                response.Close();
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(28591), false))
+                    Source = sr.ReadToEnd();
 
                 string UpdateFileName = updateFiles[i].Substring(updateFiles[i].LastIndexOf("/") + 1);
 

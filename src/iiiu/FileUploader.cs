@@ -192,13 +192,13 @@ namespace IIIU
                 }
             }
 
-            paramsHT.Add("{FILENAME}", Path.GetFileName(inputFile));
-            paramsHT.Add("{FILEPATH}", inputFile);
-            paramsHT.Add("{LOGIN}", CurPlugin.HostingLogin);
-            paramsHT.Add("{PASSWORD}", CurPlugin.HostingPassword);
-            paramsHT.Add("{FOLDERID}", u_folder);
-            paramsHT.Add("{URLINDEX}", i);
-            paramsHT.Add("{BOUNDARY}", BoundaryString);
+            paramsHT["{FILENAME}"] = Path.GetFileName(inputFile);
+            paramsHT["{FILEPATH}"] = inputFile;
+            paramsHT["{LOGIN}"] = CurPlugin.HostingLogin;
+            paramsHT["{PASSWORD}"] = CurPlugin.HostingPassword;
+            paramsHT["{FOLDERID}"] = u_folder;
+            paramsHT["{URLINDEX}"] = i;
+            paramsHT["{BOUNDARY}"] = BoundaryString;
 
             String fPathWithText = null;
 
@@ -327,7 +327,7 @@ namespace IIIU
                             if (PostDataSource != "{UPLOADFILE}")
                             {
                                 // Формируем параметры
-                                byte[] postArray = Encoding.ASCII.GetBytes(PostDataSource);
+                                byte[] postArray = myEncoding.GetBytes(PostDataSource);
 
                                 stm = hwr.GetRequestStream();
                                 stm.Write(postArray, 0, postArray.Length);
@@ -703,7 +703,7 @@ namespace IIIU
                 }                
                 graphics.DrawString(text, font, textBrush, x, y);
 
-                ImageCodecInfo myImageCodecInfo = GetEncoderInfo("image/jpeg");
+                ImageCodecInfo myImageCodecInfo = GetEncoderInfo(MiMe.GetMimeType(Path.GetExtension(fPath)));
 
                 System.Drawing.Imaging.Encoder myEncoder = System.Drawing.Imaging.Encoder.Quality;
                 ep = new EncoderParameters(1);

@@ -667,7 +667,6 @@ namespace IIIU
                 TrayTimer.Start();
             else{
                 TrayTimer.Stop();
-                TrayTimer.Dispose();
                 TrayIcon.Icon = Resources.MainIco;
             }
             UploadButton.Enabled = State;

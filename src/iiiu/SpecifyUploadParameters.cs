@@ -55,7 +55,10 @@ namespace IIIU
 		private void SetNameBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Return)
+			{
+				OkButton_Click(sender, e);
 				DialogResult = DialogResult.OK;
+			}
 		}
 
 		private void SetNameBox_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
@@ -155,6 +158,8 @@ namespace IIIU
             int Padding = 4;
             Xc = 0;
             Yc = 0;
+            for (int c = ParamsPanel.Controls.Count - 1; c >= 0; c--)
+                ParamsPanel.Controls[c].Dispose();
             ParamsPanel.Controls.Clear();
             curPlugin = PluginControl.Instance.GetPluginByName(HostBox.Text);
             int i = 10;

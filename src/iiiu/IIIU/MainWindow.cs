@@ -263,7 +263,6 @@ namespace IIIU
                {
                if (listitems [currentListViewItem].Text == listitems [findEnd].Text)
                   {
-                  listitems [findEnd].BackColor = Color.Orange;
                   itemsForRemove.Add (listitems [findEnd]);
                   break;
                   }
@@ -288,6 +287,8 @@ namespace IIIU
             string messageToShow = duplicates_count + " duplicate files found (highlighted items)!";
             if (duplicates_count > 0)
                {
+               foreach (ListViewItem item in itemsForRemove)
+                  item.BackColor = Color.Orange;
                WriteMessageToLog (messageToShow, Color.Black, Color.Orange);
                if (MessageBox.Show (messageToShow + "\nRemove these files from list?", "Report", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                   {
@@ -351,7 +352,7 @@ namespace IIIU
             {
             try
                {
-               File.WriteAllText (SaveFileDialog.FileName, LogBox.Text, UTF8Encoding.Default);
+               File.WriteAllText (SaveFileDialog.FileName, LogBox.Text, Encoding.UTF8);
                } catch (Exception myException)
                {
                MessageBox.Show (myException.Message, "Saving to file error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -555,8 +556,9 @@ namespace IIIU
                   myUploadedLinks.Show ();
                   }
                }
-               catch
+               catch (Exception myException)
                {
+               MessageBox.Show (myException.Message, "Opening uploaded links error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                }
             }
          }
@@ -782,11 +784,10 @@ namespace IIIU
          BackgroundWorker myCheckForUpdate = sender as BackgroundWorker;
          
          // Get other info about new version
-         HttpWebResponse myResp = (HttpWebResponse)WebRequest.Create (Options.Instance.UpdateURL).GetResponse ();
-         StreamReader mySR = new StreamReader (myResp.GetResponseStream (), UTF8Encoding.Default);
-         string[] updateMassif = mySR.ReadToEnd ().Split (new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-         mySR.Close ();
-         myResp.Close ();
+         string[] updateMassif;
+         using (HttpWebResponse myResp = (HttpWebResponse)WebRequest.Create (Options.Instance.UpdateURL).GetResponse ())
+         using (StreamReader mySR = new StreamReader (myResp.GetResponseStream (), UTF8Encoding.Default))
+            updateMassif = mySR.ReadToEnd ().Split (new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
          
          if (updateMassif.Length < 4)
             throw (new Exception ("Not enough info for update!"));
@@ -804,11 +805,9 @@ namespace IIIU
             }
          
          // Get information about new version and save to variable
-         myResp = (HttpWebResponse)WebRequest.Create (updateInfoURL).GetResponse ();
-         mySR = new StreamReader (myResp.GetResponseStream (), UTF8Encoding.Default);
-         updateInfo = mySR.ReadToEnd ();
-         mySR.Close ();
-         myResp.Close ();
+         using (HttpWebResponse myResp = (HttpWebResponse)WebRequest.Create (updateInfoURL).GetResponse ())
+         using (StreamReader mySR = new StreamReader (myResp.GetResponseStream (), UTF8Encoding.Default))
+            updateInfo = mySR.ReadToEnd ();
    
          updateInfo = updateInfo.Substring (0, Math.Min (updateInfo.Length, 7000));
 
@@ -842,16 +841,9 @@ namespace IIIU
             currentVersion = currentVersion.Remove (currentVersion.LastIndexOf ("."));
             
             // Compare both versions
-            int newVer = 0;
-            int oldVer = 0;
-            if ((Int32.TryParse (newVersion.Replace (".", ""), out newVer)) && (Int32.TryParse (currentVersion.Replace (".", ""), out oldVer)))
-               {
-               while (newVer < 100)
-                  newVer *= 10;
-               while (oldVer < 100)
-                  oldVer *= 10;
-               }
-            if (newVer > oldVer)
+            Version newVer;
+            Version oldVer;
+            if ((Version.TryParse (newVersion, out newVer)) && (Version.TryParse (currentVersion, out oldVer)) && (newVer > oldVer))
                {
                // Print message of success
                WriteMessageToLog ("A new version (" + newVersion + ") is available!", SuccessMsgColor);
