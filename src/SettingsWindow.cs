@@ -302,6 +302,8 @@ namespace IIIU
             }
             //----------------------------------
             TemplatesBox.SelectedItem = Options.Instance.CurrentTemplate;
+            if (TemplatesBox.SelectedItem == null)
+                TemplatesBox.SelectedItem = "Forum(default)";
             SetnameTemplateTextBox.Text = Options.Instance.SetnameTemplate;
             //----------------------------------
             mFont = Properties.Settings.Default.TextAddFont;
@@ -532,14 +534,16 @@ namespace IIIU
             {
                 try
                 {
-                    RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
-                    string path = AppDomain.CurrentDomain.BaseDirectory;
-                    if (!path.EndsWith("\\"))
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
                     {
-                        path += "\\";
+                        string path = AppDomain.CurrentDomain.BaseDirectory;
+                        if (!path.EndsWith("\\"))
+                        {
+                            path += "\\";
+                        }
+                        path += Assembly.GetExecutingAssembly().GetName().Name + ".exe";
+                        key.SetValue("IIIUploader", path);
                     }
-                    path += Assembly.GetExecutingAssembly().GetName().Name + ".exe";
-                    key.SetValue("IIIUploader", path);
                 }
                 catch (Exception exception)
                 {
@@ -550,8 +554,8 @@ namespace IIIU
             {
                 try
                 {
-                    RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
-                    key.DeleteValue("IIIUploader", false);
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
+                        key.DeleteValue("IIIUploader", false);
                 }
                 catch (Exception exception)
                 {
@@ -599,11 +603,20 @@ namespace IIIU
             {
                 TemplatePath = Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl";
             }
-            StreamReader fs = new StreamReader(TemplatePath, Encoding.Default);
-            ForumRadioButton.Checked = Convert.ToBoolean(fs.ReadLine());
-            HTMLRadioButton.Checked = !ForumRadioButton.Checked;
-            FormatBox.Text = fs.ReadToEnd();
-            fs.Close();
+            try
+            {
+                using (StreamReader fs = new StreamReader(TemplatePath, Encoding.Default))
+                {
+                    ForumRadioButton.Checked = Convert.ToBoolean(fs.ReadLine());
+                    HTMLRadioButton.Checked = !ForumRadioButton.Checked;
+                    FormatBox.Text = fs.ReadToEnd();
+                    fs.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Reading template error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void ClearButton_Click(object sender, System.EventArgs e)
@@ -662,8 +675,10 @@ namespace IIIU
                             TemplatesBox.Items.Remove(deleted);
                         }
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Deleting template error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     finally
                     {
                         Editting(false);
@@ -679,14 +694,18 @@ namespace IIIU
 
                     try
                     {
-                        StreamReader fs = new StreamReader(Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl", Encoding.Default);
-                        ForumRadioButton.Checked = Convert.ToBoolean(fs.ReadLine());
-                        HTMLRadioButton.Checked = !ForumRadioButton.Checked;
-                        FormatBox.Text = fs.ReadToEnd();
-                        fs.Close();
+                        using (StreamReader fs = new StreamReader(Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl", Encoding.Default))
+                        {
+                            ForumRadioButton.Checked = Convert.ToBoolean(fs.ReadLine());
+                            HTMLRadioButton.Checked = !ForumRadioButton.Checked;
+                            FormatBox.Text = fs.ReadToEnd();
+                            fs.Close();
+                        }
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Reading template error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     finally
                     {
                         Editting(false);
@@ -703,12 +722,14 @@ namespace IIIU
         {
             try
             {
+                using (StreamWriter fs = new StreamWriter(Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl", false, Encoding.Default))
+                {
+                    fs.WriteLine(ForumRadioButton.Checked.ToString());
+                    fs.Write(FormatBox.Text);
+                    fs.Close();
+                }
                 ItsNewTemplate = false;
                 ChangesMade = false; 
-                StreamWriter fs = new StreamWriter(Options.Instance.TemplatesDirectory + "\\" + TemplatesBox.Text + ".tpl", false, Encoding.Default);
-                fs.WriteLine(ForumRadioButton.Checked.ToString());
-                fs.Write(FormatBox.Text);
-                fs.Close();
             }
             catch (Exception ex)
             {
@@ -735,8 +756,10 @@ namespace IIIU
                             TemplatesBox.Items.Remove(deleted);
                         }
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Deleting template error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
             else
@@ -1058,6 +1081,7 @@ namespace IIIU
                 bmp.Dispose();
                 Test.Dispose();
                 DrawingArea.Dispose();
+                newFont.Dispose();
 
             }
             catch (Exception ex)
@@ -1166,13 +1190,13 @@ namespace IIIU
                     // Save the image as a JPEG file with quality level 90.
                     myEncoderParameter = new EncoderParameter(myEncoder, 90L);
                     myEncoderParameters.Param[0] = myEncoderParameter;
-                    img.Save(Options.Instance.ProgramDirectory + "\\TEST.jpg", myImageCodecInfo, myEncoderParameters);
+                    img.Save(Path.Combine(Options.Instance.ProgramDirectory, "TEST.jpg"), myImageCodecInfo, myEncoderParameters);
 
-                    Process.Start(Options.Instance.ProgramDirectory + "\\TEST.jpg");
+                    Process.Start(Path.Combine(Options.Instance.ProgramDirectory, "TEST.jpg"));
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message, "Test error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {

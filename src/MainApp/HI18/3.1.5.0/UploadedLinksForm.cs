@@ -92,13 +92,13 @@ namespace IIIU
             if (File.Exists(Options.Instance.TemplatesDirectory + "\\" + Options.Instance.CurrentTemplate + ".tpl"))
                 TemplateFile = Options.Instance.TemplatesDirectory + "\\" + Options.Instance.CurrentTemplate + ".tpl";
 
-            StreamReader sr = new StreamReader(TemplateFile, Encoding.Default);
-           
-            ForumTags = Convert.ToBoolean(sr.ReadLine());
-            TemplateBody = sr.ReadToEnd();
+            using (StreamReader sr = new StreamReader(TemplateFile, Encoding.Default))
+            {
+                ForumTags = Convert.ToBoolean(sr.ReadLine());
+                TemplateBody = sr.ReadToEnd();
 
-            sr.Close();
-            sr.Dispose();
+                sr.Close();
+            }
         }
         
         private void RefreshTemplatesList()
@@ -539,7 +539,7 @@ namespace IIIU
 
         private void PB_MouseLeave(object sender, EventArgs e)
         {
-            HintLabel.Text = HintLabel.Tag.ToString();
+            HintLabel.Text = tr.GetTranslation(HintLabel.Tag.ToString());
         }
 
         private void EditPB_MouseClick(object sender, MouseEventArgs e)
@@ -728,6 +728,8 @@ namespace IIIU
 
         public void ReformatLinks()
         {
+            for (int i = MainPanel.Controls.Count - 1; i >= 0; i--)
+                MainPanel.Controls[i].Dispose();
             MainPanel.Controls.Clear();
             LinksBoxes = new List<RichTextBox>();
             NameBoxes = new List<LinkLabel>();
@@ -751,7 +753,6 @@ namespace IIIU
 
         private void UploadedLinks_FormClosing(object sender, FormClosingEventArgs e)
         {
-            UploadedLinks.myUploadedLinks.Dispose();
             UploadedLinks.myUploadedLinks = null;
             
             if (BW.IsBusy)
@@ -762,7 +763,7 @@ namespace IIIU
 
         private void Translate(string Language)
         {
-            TemplateBody = tr.GetTranslation("Uploaded Links");
+            this.Text = tr.GetTranslation("Uploaded Links");
             CopyAllLinksButton.Text = tr.GetTranslation("Copy All Links To Clipboard");
             ReformatButton.Text = tr.GetTranslation("Reformat");
             CloseButton.Text = tr.GetTranslation("Close");
@@ -884,7 +885,7 @@ namespace IIIU
                             int RssItemIndex = -1;
                             for (int j = 0; j < RssItemsList.Count; j++)
                             {
-                                if (RssItemsList[j].ChildNodes[0].InnerText == tmpSetName)
+                                if (RssItemsList[j][rssTT].InnerText == tmpSetName)
                                 {
                                     RssItemIndex = j;
                                     break;
@@ -893,7 +894,7 @@ namespace IIIU
 
                             if (RssItemIndex != -1)
                             {
-                                RssItemsList[RssItemIndex].ChildNodes[1].InnerText += " " + tmpSetLink;
+                                RssItemsList[RssItemIndex]["description"].InnerText += " " + tmpSetLink;
                             }
                             else
                             {
