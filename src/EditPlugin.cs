@@ -458,10 +458,10 @@ namespace IIIU
             }
 
             #region UploadingVariables
-            string tparams = null;
+            string mimeType = null;
             string img = null;
             string pview = null;
-            string header = null;
+            string responseToParse = null;
             bool keepAlive = false;
             byte[] fileHeader = null;
             string boundary = "----------" + DateTime.Now.Ticks.ToString("x");
@@ -469,9 +469,9 @@ namespace IIIU
             Encoding responseEncoding = Encoding.GetEncoding("UTF-8");
             #region Declarations
             CookieContainer Cookies = new CookieContainer();
-            CookieCollection Cookies2 = new CookieCollection();
-            MatchCollection MHCollection = null;
-            int maxIndex = 0;
+            CookieCollection responseCookies = new CookieCollection();
+            MatchCollection matches = null;
+            int matchIndex = 0;
             int UrlListIndex = 0;
             FileStream imageFileStream = null;
             Stream requestStream = null;
@@ -528,15 +528,15 @@ namespace IIIU
                 }
             }
 
-            foreach (string[] indexstringArr in plugin.UploadStepsList)
+            foreach (string[] step in plugin.UploadStepsList)
             {
                 try
                 {
-                    currentRegEx = new Regex(indexstringArr[5], RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    currentRegEx = new Regex(step[5], RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 }
                 catch (Exception ex)
                 {
-                    WriteMessageToLog("Redirect regular expression \"" + indexstringArr[5] + "\" is invalid", Color.Red);
+                    WriteMessageToLog("Redirect regular expression \"" + step[5] + "\" is invalid", Color.Red);
                     WriteMessageToLog(ex.Message, Color.Red);
                     return;
                 }
@@ -565,7 +565,7 @@ namespace IIIU
 
             FileInfo fi = new FileInfo(fileName);
             fileSize = fi.Length / 1024;
-            tparams = MiMe.GetMimeType(fi.Extension);
+            mimeType = MiMe.GetMimeType(fi.Extension);
 
             if (plugin.FileSizeMin > 0 && fileSize < plugin.FileSizeMin)
             {
@@ -601,7 +601,7 @@ namespace IIIU
             string requestContent = "";
             string requestCookies = "";
             string requestHeader = "";
-            string rxstr = "";
+            string stepMatchIndex = "";
             string parsingInstructions = "";
             string parsToSave = "";
             string parseResponse = "";
@@ -611,39 +611,39 @@ namespace IIIU
             int currUploadStep = 1;
 
 
-            foreach (string[] splittedString in plugin.UploadStepsList)
+            foreach (string[] step in plugin.UploadStepsList)
             {
-                currUploadStep = plugin.UploadStepsList.IndexOf(splittedString)+1;
+                currUploadStep = plugin.UploadStepsList.IndexOf(step)+1;
 
                 WriteMessageToLog("");
                 WriteMessageToLog("Processing upload step #" + currUploadStep, Color.Navy);
 
                 try
                 {
-                    requestMethod = splittedString[0];
+                    requestMethod = step[0];
 
-                    UrlListIndex = rnd.Next(PluginControl.Instance.getStringMassLength(splittedString[1], ";"));
+                    UrlListIndex = rnd.Next(PluginControl.Instance.getStringMassLength(step[1], ";"));
                     paramsHT["{URLINDEX}"] = UrlListIndex;
-                    requestURL = PluginControl.Instance.getStringFromMass(splittedString[1], ";", UrlListIndex);
+                    requestURL = PluginControl.Instance.getStringFromMass(step[1], ";", UrlListIndex);
                     requestURL = replaceParametersValues(requestURL);
                     requestURL = replaceParametersValues(requestURL);
                     requestURL = PluginControl.Instance.decodeUrl(requestURL);
                     requestURL = PluginControl.Instance.AddUrlPrefix(requestURL, previousURL, plugin.HostingBaseURL);
 
-                    requestReferer = splittedString[2];
-                    requestCookies = splittedString[3];
+                    requestReferer = step[2];
+                    requestCookies = step[3];
                     requestCookies = replaceParametersValues(requestCookies);
-                    requestHeader = splittedString[4];
+                    requestHeader = step[4];
                     requestHeader = replaceParametersValues(requestHeader);
-                    parsingInstructions = splittedString[5];
-                    rxstr = splittedString[6];
-                    requestContentType = splittedString[7];
+                    parsingInstructions = step[5];
+                    stepMatchIndex = step[6];
+                    requestContentType = step[7];
                     requestContentType = replaceParametersValues(requestContentType);
-                    requestContent = splittedString[8];
+                    requestContent = step[8];
                     requestContent = replaceParametersValues(requestContent);
-                    parsToSave = splittedString[9];
-                    Boolean.TryParse(splittedString[10], out expect100Continue);
-                    parseResponse = splittedString[11];
+                    parsToSave = step[9];
+                    Boolean.TryParse(step[10], out expect100Continue);
+                    parseResponse = step[11];
 
                     if (requestReferer == "")
                     {
@@ -750,7 +750,7 @@ namespace IIIU
                                     fileHeaderStrB.Append("Content-Disposition: form-data; name=\"" + fieldName + "\"; filename=\"" + Path.GetFileName(fileName) + "\"");
                                     fileHeaderStrB.Append("\r\n");
                                     fileHeaderStrB.Append("Content-Type: ");
-                                    fileHeaderStrB.Append(tparams);
+                                    fileHeaderStrB.Append(mimeType);
                                     fileHeaderStrB.Append("\r\n");
                                     fileHeaderStrB.Append("\r\n");
                                 }
@@ -807,12 +807,12 @@ namespace IIIU
                     //Getting the response
                     wResp = (HttpWebResponse)wReq.GetResponse();
                     PluginControl.Instance.fixCookies(wReq, wResp);
-                    Cookies2 = wResp.Cookies;
+                    responseCookies = wResp.Cookies;
 
-                    if (Cookies2.Count > 0)
+                    if (responseCookies.Count > 0)
                     {
-                        WriteMessageToLog("Response cookies (" + Cookies2.Count + "):", Color.DimGray);
-                        foreach (Cookie cookie in Cookies2)
+                        WriteMessageToLog("Response cookies (" + responseCookies.Count + "):", Color.DimGray);
+                        foreach (Cookie cookie in responseCookies)
                         {
                             WriteMessageToLog(cookie.Name + "=" + cookie.Value.ToString());
                         }
@@ -859,7 +859,7 @@ namespace IIIU
 
                     if (parsToSave != "")
                     {
-                        foreach (Cookie cookie in Cookies2)
+                        foreach (Cookie cookie in responseCookies)
                         {
                             rqHdrName = "{COOKIE:" + cookie.Name.ToUpper().Replace(" ", "") + "}";
                             parsToSave = parsToSave.Replace(rqHdrName, cookie.Value.Replace("\n", ""));
@@ -879,33 +879,33 @@ namespace IIIU
                         currentRegEx = new Regex(parsingInstructions, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                         WriteMessageToLog(currentRegEx.ToString(), Color.DimGray);
 
-                        MHCollection = currentRegEx.Matches(RespStr);
+                        matches = currentRegEx.Matches(RespStr);
 
-                        if (MHCollection.Count > 0)
+                        if (matches.Count > 0)
                         {
                             WriteMessageToLog("Matches:", Color.Navy);
 
-                            foreach (Match m in MHCollection)
+                            foreach (Match m in matches)
                             {
                                 WriteMessageToLog(m.Value);
                             }
 
-                            maxIndex = Math.Min((int.Parse(rxstr) - 1), MHCollection.Count - 1);
+                            matchIndex = Math.Min((int.Parse(stepMatchIndex) - 1), matches.Count - 1);
 
                             previousURL = requestURL;
-                            WriteMessageToLog("Proper match (match #" + (maxIndex + 1) + "):", Color.DarkGreen);
-                            WriteMessageToLog(MHCollection[maxIndex].Value);
+                            WriteMessageToLog("Proper match (match #" + (matchIndex + 1) + "):", Color.DarkGreen);
+                            WriteMessageToLog(matches[matchIndex].Value);
 
-                            if (MHCollection[maxIndex].Groups.Count > 1)
+                            if (matches[matchIndex].Groups.Count > 1)
                             {
                                 WriteMessageToLog("Groups values:", Color.Navy);
-                                for (int i = 1; i < MHCollection[maxIndex].Groups.Count; i++)
+                                for (int i = 1; i < matches[matchIndex].Groups.Count; i++)
                                 {
-                                    WriteMessageToLog("{RXG" + i + "} = " + MHCollection[maxIndex].Groups[i].Value);
+                                    WriteMessageToLog("{RXG" + i + "} = " + matches[matchIndex].Groups[i].Value);
 
                                     if (parsToSave != "")
                                     {
-                                        parsToSave = parsToSave.Replace("{RXG" + i + "}", MHCollection[maxIndex].Groups[i].Value);
+                                        parsToSave = parsToSave.Replace("{RXG" + i + "}", matches[matchIndex].Groups[i].Value);
                                     }
                                 }
                                 WriteMessageToLog(""); //extra string to space group params and next processing log parts
@@ -943,7 +943,7 @@ namespace IIIU
 
                     if (parseResponse == bool.TrueString)
                     {
-                        header = RespStr;
+                        responseToParse = RespStr;
                         WriteMessageToLog("Response from this redirection will be parsed for image and preview links");
                     }
                 }
@@ -989,9 +989,9 @@ finally
             #endregion
 
             #region Analyze_response
-            if (header != null)
+            if (responseToParse != null)
             {
-                RespStr = header;
+                RespStr = responseToParse;
             }
 
             WriteMessageToLog("");
@@ -999,7 +999,7 @@ finally
             WriteMessageToLog("Response encoding:", Color.DimGray);
             WriteMessageToLog(responseEncoding.EncodingName);
 
-            maxIndex = 0;
+            matchIndex = 0;
 
             WriteMessageToLog("");
             if (plugin.RegularExpression != "")
@@ -1012,30 +1012,30 @@ finally
             }
             WriteMessageToLog(responseRegEx.ToString(), Color.DimGray);
 
-            MHCollection = responseRegEx.Matches(RespStr);
+            matches = responseRegEx.Matches(RespStr);
 
             WriteMessageToLog("");
-            if (MHCollection.Count > 0)
+            if (matches.Count > 0)
             {
                 WriteMessageToLog("Matches:", Color.Navy);
 
-                foreach (Match m in MHCollection)
+                foreach (Match m in matches)
                 {
                     WriteMessageToLog(m.Value);
                 }
-                maxIndex = Math.Min((plugin.MatchIndex - 1), MHCollection.Count - 1);
+                matchIndex = Math.Min((plugin.MatchIndex - 1), matches.Count - 1);
 
                 WriteMessageToLog("");
-                WriteMessageToLog("Proper match (match #" + (maxIndex + 1) + "):", Color.DarkGreen);
-                WriteMessageToLog(MHCollection[maxIndex].Value);
+                WriteMessageToLog("Proper match (match #" + (matchIndex + 1) + "):", Color.DarkGreen);
+                WriteMessageToLog(matches[matchIndex].Value);
                 WriteMessageToLog("");
 
                 WriteMessageToLog("Processing (?<lnk>...) and (?<prv>...) groups", Color.Navy);
-                WriteMessageToLog("(?<lnk>...) group value: " + MHCollection[maxIndex].Groups["lnk"].Value);
-                WriteMessageToLog("(?<prv>...) group value: " + MHCollection[maxIndex].Groups["prv"].Value);
+                WriteMessageToLog("(?<lnk>...) group value: " + matches[matchIndex].Groups["lnk"].Value);
+                WriteMessageToLog("(?<prv>...) group value: " + matches[matchIndex].Groups["prv"].Value);
 
-                img = MHCollection[maxIndex].Groups["lnk"].Value;
-                pview = MHCollection[maxIndex].Groups["prv"].Value;
+                img = matches[matchIndex].Groups["lnk"].Value;
+                pview = matches[matchIndex].Groups["prv"].Value;
             }
             else
             {
@@ -1052,30 +1052,30 @@ finally
                 }
                 WriteMessageToLog(altResponseRegEx.ToString(), Color.DimGray);
 
-                MHCollection = altResponseRegEx.Matches(RespStr);
+                matches = altResponseRegEx.Matches(RespStr);
 
                 WriteMessageToLog("");
-                if (MHCollection.Count > 0)
+                if (matches.Count > 0)
                 {
                     WriteMessageToLog("Matches:", Color.Navy);
 
-                    foreach (Match m in MHCollection)
+                    foreach (Match m in matches)
                     {
                         WriteMessageToLog(m.Value);
                     }
-                    maxIndex = Math.Min((plugin.AltMatchIndex - 1), MHCollection.Count - 1);
+                    matchIndex = Math.Min((plugin.AltMatchIndex - 1), matches.Count - 1);
 
                     WriteMessageToLog("");
-                    WriteMessageToLog("Proper match (match #" + (maxIndex + 1) + "):", Color.DarkGreen);
-                    WriteMessageToLog(MHCollection[maxIndex].Value);
+                    WriteMessageToLog("Proper match (match #" + (matchIndex + 1) + "):", Color.DarkGreen);
+                    WriteMessageToLog(matches[matchIndex].Value);
                     WriteMessageToLog("");
 
                     WriteMessageToLog("Processing (?<lnk>...) and (?<prv>...) groups", Color.Navy);
-                    WriteMessageToLog("(?<lnk>...) group value: " + MHCollection[maxIndex].Groups["lnk"].Value);
-                    WriteMessageToLog("(?<prv>...) group value: " + MHCollection[maxIndex].Groups["prv"].Value);
+                    WriteMessageToLog("(?<lnk>...) group value: " + matches[matchIndex].Groups["lnk"].Value);
+                    WriteMessageToLog("(?<prv>...) group value: " + matches[matchIndex].Groups["prv"].Value);
 
-                    img = MHCollection[maxIndex].Groups["lnk"].Value;
-                    pview = MHCollection[maxIndex].Groups["prv"].Value;
+                    img = matches[matchIndex].Groups["lnk"].Value;
+                    pview = matches[matchIndex].Groups["prv"].Value;
                 }
                 else
                 {
