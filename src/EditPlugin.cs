@@ -374,7 +374,7 @@ namespace IIIU
         {
             if (rightBox != null)
             {
-                (rightBox as Control).Text = (sender as ToolStripMenuItem).Tag.ToString();
+                rightBox.Text = (sender as ToolStripMenuItem).Tag.ToString();
             }
         }
 
@@ -790,7 +790,7 @@ namespace IIIU
                             }
                             requestStream.Write(fileHeader, 0, fileHeader.Length);
 
-                            byte[] readToSend = new byte[(uint)Math.Min(4096, (int)imageFileStream.Length)];
+                            byte[] readToSend = new byte[Math.Min(4096, (int)imageFileStream.Length)];
                             int bytesSent = 0;
 
                             while ((bytesSent = imageFileStream.Read(readToSend, 0, readToSend.Length)) != 0)
@@ -814,7 +814,7 @@ namespace IIIU
                         WriteMessageToLog("Response cookies (" + responseCookies.Count + "):", Color.DimGray);
                         foreach (Cookie cookie in responseCookies)
                         {
-                            WriteMessageToLog(cookie.Name + "=" + cookie.Value.ToString());
+                            WriteMessageToLog(cookie.Name + "=" + cookie.Value);
                         }
                     }
                     else
