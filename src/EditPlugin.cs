@@ -278,10 +278,8 @@ namespace IIIU
                 return;
             }
 
-            char[] invalidPathChars = Path.GetInvalidFileNameChars();
-            string invPathStr = new String(invalidPathChars);
-            string pn = PluginNameBox.Text;
-            foreach (char ch in pn)
+            string invPathStr = new String(Path.GetInvalidFileNameChars());
+            foreach (char ch in PluginNameBox.Text)
             {
                 if (invPathStr.Contains(ch.ToString()))
                 {
@@ -674,8 +672,7 @@ namespace IIIU
                     WriteMessageToLog(wReq.UserAgent);
                     wReq.Timeout = Options.Instance.ImageUploadTO;
                     WriteMessageToLog("Timeout:", Color.DimGray);
-                    int timeout = wReq.Timeout;
-                    WriteMessageToLog(timeout.ToString());
+                    WriteMessageToLog(wReq.Timeout.ToString());
                     wReq.AllowAutoRedirect = true;
                     wReq.KeepAlive = keepAlive;
                     wReq.ServicePoint.Expect100Continue = expect100Continue;
@@ -1110,7 +1107,6 @@ finally
         private void OpenInBrowserLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string fname;
-            string ftext;
 
             if (ResponseTabControl.TabPages.Count > 0)
             {
@@ -1120,8 +1116,7 @@ finally
                     if (resRTB.Text != "")
                     {
                         fname = Options.Instance.ProgramDirectory + "\\hResp.htm";
-                        ftext = resRTB.Text;
-                        File.WriteAllText(fname, ftext, Encoding.Default);
+                        File.WriteAllText(fname, resRTB.Text, Encoding.Default);
                         System.Diagnostics.Process.Start(fname);
                     }
                 }
