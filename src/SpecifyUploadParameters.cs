@@ -152,8 +152,8 @@ namespace IIIU
 
         private void HostBox_TextChanged(object sender, EventArgs e)
         {
-            Hashtable h = new Hashtable();
-            PluginControl.Instance.populatePeramsHashTable(h, savedParamsString);
+            Hashtable savedParams = new Hashtable();
+            PluginControl.Instance.populatePeramsHashTable(savedParams, savedParamsString);
             Hashtable LOVData = new Hashtable();
             int Padding = 4;
             Xc = 0;
@@ -170,8 +170,8 @@ namespace IIIU
                 String value = CurParams[2];
                 String defValue = CurParams[3];
                 String CtrlType = CurParams[4];
-                if (h.ContainsKey(name))
-                    defValue = h[name].ToString();
+                if (savedParams.ContainsKey(name))
+                    defValue = savedParams[name].ToString();
                 if (CtrlType == "Text box" || CtrlType == "List of values")
                 {
                     L = new Label();
@@ -304,9 +304,9 @@ namespace IIIU
                     LOVMenu.Items.Add(TSMI);
                 }
                 String TBName = Ctl.Name.Replace("_PB", "");
-                Control[] FF = this.Controls.Find(TBName, true);
-                if (FF.Length > 0)
-                    TB = FF[0] as TextBox;
+                Control[] found = this.Controls.Find(TBName, true);
+                if (found.Length > 0)
+                    TB = found[0] as TextBox;
                 Point p = new Point(TB.Location.X, TB.Location.Y + 24);
                 p = TB.Parent.PointToScreen(p);
                 LOVMenu.Show(p);
@@ -325,8 +325,8 @@ namespace IIIU
         {
             savedParamsString = "";
             string val;
-            string[] tt;
-            Hashtable ht2 = new Hashtable();
+            string[] values;
+            Hashtable valuesByText = new Hashtable();
             foreach (Control c in ParamsPanel.Controls)
             {
                 if (c.Name != null && c.Name != "")
@@ -334,16 +334,16 @@ namespace IIIU
                     switch (c.GetType().Name)
                     {
                         case "TextBox":
-                            PluginControl.Instance.populatePeramsHashTable(ht2, c.Tag.ToString(),true);
+                            PluginControl.Instance.populatePeramsHashTable(valuesByText, c.Tag.ToString(),true);
                             val = c.Text;
-                            if (ht2.ContainsKey(val))
-                                val = ht2[val].ToString();
+                            if (valuesByText.ContainsKey(val))
+                                val = valuesByText[val].ToString();
                             savedParamsString += c.Name.ToString() + "=" + val + "~|~";
                             break;
                         case "CheckBox":
-                            tt = c.Tag.ToString().Split(new String[] { "~|~" }, StringSplitOptions.RemoveEmptyEntries);
-                            if (tt.Length > 1)
-                                savedParamsString = savedParamsString + c.Name.ToString() + "=" + (((c as CheckBox).Checked == true)?  tt[0] : tt[1])+ "~|~";
+                            values = c.Tag.ToString().Split(new String[] { "~|~" }, StringSplitOptions.RemoveEmptyEntries);
+                            if (values.Length > 1)
+                                savedParamsString = savedParamsString + c.Name.ToString() + "=" + (((c as CheckBox).Checked == true)?  values[0] : values[1])+ "~|~";
                             break;
                     }
                 }
@@ -368,9 +368,9 @@ namespace IIIU
                 else
                 {
                     String ctlname = TB.Name + "_PB";
-                    Control[] FF = this.Controls.Find(ctlname, true);
-                    if (FF.Length > 0)
-                        ShowLOVMenu(FF[0], null);
+                    Control[] found = this.Controls.Find(ctlname, true);
+                    if (found.Length > 0)
+                        ShowLOVMenu(found[0], null);
                 }
             }
             else if (e.KeyCode == Keys.Up && e.Modifiers == Keys.Control)
