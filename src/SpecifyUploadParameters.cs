@@ -316,7 +316,7 @@ namespace IIIU
         private void LOVMenuItem_Click(object sender, EventArgs e)
         {
             if (TB != null)
-                TB.Text = (sender as ToolStripMenuItem).Text.ToString();
+                TB.Text = (sender as ToolStripMenuItem).Text;
         }
 
 
@@ -338,12 +338,12 @@ namespace IIIU
                             val = c.Text;
                             if (valuesByText.ContainsKey(val))
                                 val = valuesByText[val].ToString();
-                            savedParamsString += c.Name.ToString() + "=" + val + "~|~";
+                            savedParamsString += c.Name + "=" + val + "~|~";
                             break;
                         case "CheckBox":
                             values = c.Tag.ToString().Split(new String[] { "~|~" }, StringSplitOptions.RemoveEmptyEntries);
                             if (values.Length > 1)
-                                savedParamsString = savedParamsString + c.Name.ToString() + "=" + (((c as CheckBox).Checked == true)?  values[0] : values[1])+ "~|~";
+                                savedParamsString = savedParamsString + c.Name + "=" + (((c as CheckBox).Checked == true)?  values[0] : values[1])+ "~|~";
                             break;
                     }
                 }
