@@ -17,7 +17,7 @@ namespace IIIU
 {
     public class FileUploader
     {
-        private ListViewItem lst;
+        private ListViewItem uploadItem;
         private String State;
         private String Result;
         public bool isStarted = false;
@@ -41,12 +41,12 @@ namespace IIIU
 
         public FileUploader(ListViewItem item)
         {
-            this.lst = item;
+            this.uploadItem = item;
         }
 
         public ListViewItem UploadItem
         {
-            get { return this.lst; }
+            get { return this.uploadItem; }
         }
 
         public string uploadURL
@@ -75,12 +75,12 @@ namespace IIIU
             retryAttempt = 0;
 
             // InputFile
-            string inputFile = lst.Text;
-            string plugin = lst.SubItems[4].Text;
+            string inputFile = uploadItem.Text;
+            string plugin = uploadItem.SubItems[4].Text;
 
-            string parameters = lst.SubItems[5].Text;
+            string parameters = uploadItem.SubItems[5].Text;
             PluginControl.Instance.populatePeramsHashTable(paramsHT, parameters, false, true);
-            string u_folder = lst.SubItems[6].Text;
+            string u_folder = uploadItem.SubItems[6].Text;
 
             int i = 0;
 
@@ -160,9 +160,9 @@ namespace IIIU
 
 
             // Проверим размеры
-            FileInfo ff = new FileInfo(inputFile);
-            lFileSize = ff.Length / 1024;
-            PostDataType = MiMe.GetMimeType(ff.Extension);
+            FileInfo fileInfo = new FileInfo(inputFile);
+            lFileSize = fileInfo.Length / 1024;
+            PostDataType = MiMe.GetMimeType(fileInfo.Extension);
 
             if ((CurPlugin.FileSizeMin > 0) && (lFileSize < CurPlugin.FileSizeMin))
             {
@@ -204,7 +204,7 @@ namespace IIIU
 
             string curMethod = "GET";
             string curContentType = "";
-            string curContent = "";
+            string curRequestCookies = "";
             string curReferer = "";
             string curHeaders = "";
             string curCookieDefine = "";
@@ -259,8 +259,8 @@ namespace IIIU
 
                         curReferer = curStep[2];
 
-                        curContent = curStep[3];
-                        curContent = replaceParametersValues(curContent);
+                        curRequestCookies = curStep[3];
+                        curRequestCookies = replaceParametersValues(curRequestCookies);
                        
                         // Get other params
                         curHeaders = curStep[4];
@@ -285,9 +285,9 @@ namespace IIIU
                             curReferer = refererURL;
 
                         myContainer = new CookieContainer();
-                        if (curContent != "")
+                        if (curRequestCookies != "")
                         {
-                            foreach (string ii in curContent.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
+                            foreach (string ii in curRequestCookies.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                             {
                                 myContainer.SetCookies(new Uri(currentURL), ii);
                             }
