@@ -384,9 +384,7 @@ namespace IIIU
                                 else
                                     fs = new FileStream(inputFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
-                                long streamLength = formbytes.Length + fs.Length + afterfilebytes.Length;
-
-                                hwr.ContentLength = streamLength;
+                                hwr.ContentLength = formbytes.Length + fs.Length + afterfilebytes.Length;
                                 stm = hwr.GetRequestStream();
                                 if (stm.CanTimeout)
                                     stm.WriteTimeout = Options.Instance.ImageUploadTO;
