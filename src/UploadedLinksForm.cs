@@ -81,7 +81,7 @@ namespace IIIU
             catch (Exception ex) { MessageBox.Show(ex.Message, "Loading output settings error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
         
-        private void MainWindow_Shown(object sender, EventArgs e)
+        private void UploadedLinks_Shown(object sender, EventArgs e)
         {
             ReformatLinks();
         }
@@ -962,7 +962,7 @@ namespace IIIU
             writer.Close();
         }
 
-        private void FormatSelectButton_Click(object sender, EventArgs e)
+        private void TemplatesListButton_Click(object sender, EventArgs e)
         {
             Point pnt = new Point(ReformatButton.Location.X, ReformatButton.Location.Y + 24);
             pnt = ReformatButton.Parent.PointToScreen(pnt);
@@ -1125,7 +1125,7 @@ namespace IIIU
             this.TemplatesListButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.TemplatesListButton.TabIndex = 14;
             this.TemplatesListButton.TabStop = false;
-            this.TemplatesListButton.Click += new System.EventHandler(this.FormatSelectButton_Click);
+            this.TemplatesListButton.Click += new System.EventHandler(this.TemplatesListButton_Click);
             // 
             // ContextTemplatesList
             // 
@@ -1156,7 +1156,7 @@ namespace IIIU
             this.Text = "Uploaded links";
             this.Load += new System.EventHandler(this.UploadedLinks_Load);
             this.SizeChanged += new System.EventHandler(this.UploadedLinks_SizeChanged);
-            this.Shown += new System.EventHandler(this.MainWindow_Shown);
+            this.Shown += new System.EventHandler(this.UploadedLinks_Shown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UploadedLinks_FormClosing);
             this.HintStatusStrip.ResumeLayout(false);
             this.HintStatusStrip.PerformLayout();
