@@ -155,9 +155,9 @@ namespace IIIU
             loadxml.Load(XMLFileToLoad);
             XmlNodeList Sets = loadxml.GetElementsByTagName("set");
 
-            string tagsNewline = "\n\n[URL=http://downloads.example/soft/getiiiu.php?ext=rar]Uploaded with IIIUploader[/URL]";
+            string signature = "\n\n[URL=http://downloads.example/soft/getiiiu.php?ext=rar]Uploaded with IIIUploader[/URL]";
             if (!ForumTags)
-                tagsNewline = "<br><br><a href=\"http://downloads.example/soft/getiiiu.php?ext=rar\" target=_blank><b>Uploaded with <font color=\"Red\">IIIUploader</font></b></a>";
+                signature = "<br><br><a href=\"http://downloads.example/soft/getiiiu.php?ext=rar\" target=_blank><b>Uploaded with <font color=\"Red\">IIIUploader</font></b></a>";
 
             string setname = null, newline = "<br>";
             if (ForumTags)
@@ -175,55 +175,55 @@ namespace IIIU
             string HeaderTag, FooterTag, ImagesBlockTag, LineBreakTag = null, EachLineTag = null;
             int NumSpacesBetween = 1, ImagesPerRow = 0, LineBreak = 0, EachLineBreak = 0;
             string tmpBuffer = null;
-            int linenum1 = 0;
-            string linenum1_template = null;
-            string linenum2 = null;
+            int cur_imagesinrow = 0;
+            string openTag = null;
+            string closeTag = null;
             int cur_linebreak = 0, cur_eachline = 0;
             int pos, pos2;
             try
             {
                 NumSpacesBetween = 1;
-                linenum1_template = "[NUMBEROFSPACESBETWEEN]";
-                linenum2 = "[/NUMBEROFSPACESBETWEEN]";
-                while (formatedlinks.Contains(linenum1_template) && formatedlinks.Contains(linenum2) && formatedlinks.IndexOf(linenum1_template, 0) < formatedlinks.IndexOf(linenum2, 0))
+                openTag = "[NUMBEROFSPACESBETWEEN]";
+                closeTag = "[/NUMBEROFSPACESBETWEEN]";
+                while (formatedlinks.Contains(openTag) && formatedlinks.Contains(closeTag) && formatedlinks.IndexOf(openTag, 0) < formatedlinks.IndexOf(closeTag, 0))
                 {
-                    pos = formatedlinks.IndexOf(linenum1_template, 0);
-                    pos2 = formatedlinks.IndexOf(linenum2, 0) + linenum2.Length;
+                    pos = formatedlinks.IndexOf(openTag, 0);
+                    pos2 = formatedlinks.IndexOf(closeTag, 0) + closeTag.Length;
                     tmpBuffer = formatedlinks.Substring(pos, pos2 - pos);
                     formatedlinks = formatedlinks.Remove(pos, pos2 - pos);
-                    tmpBuffer = tmpBuffer.Replace(linenum1_template, "");
-                    tmpBuffer = tmpBuffer.Replace(linenum2, "");
+                    tmpBuffer = tmpBuffer.Replace(openTag, "");
+                    tmpBuffer = tmpBuffer.Replace(closeTag, "");
                     tmpBuffer = tmpBuffer.Trim();
                     Int32.TryParse(tmpBuffer, out NumSpacesBetween);
                 }
 
                 ImagesPerRow = 0;
-                linenum1_template = "[IMAGESPERROW]";
-                linenum2 = "[/IMAGESPERROW]";
-                while (formatedlinks.Contains(linenum1_template) && formatedlinks.Contains(linenum2) && formatedlinks.IndexOf(linenum1_template, 0) < formatedlinks.IndexOf(linenum2, 0))
+                openTag = "[IMAGESPERROW]";
+                closeTag = "[/IMAGESPERROW]";
+                while (formatedlinks.Contains(openTag) && formatedlinks.Contains(closeTag) && formatedlinks.IndexOf(openTag, 0) < formatedlinks.IndexOf(closeTag, 0))
                 {
-                    pos = formatedlinks.IndexOf(linenum1_template, 0);
-                    pos2 = formatedlinks.IndexOf(linenum2, 0) + linenum2.Length;
+                    pos = formatedlinks.IndexOf(openTag, 0);
+                    pos2 = formatedlinks.IndexOf(closeTag, 0) + closeTag.Length;
                     tmpBuffer = formatedlinks.Substring(pos, pos2 - pos);
                     formatedlinks = formatedlinks.Remove(pos, pos2 - pos);
-                    tmpBuffer = tmpBuffer.Replace(linenum1_template, "");
-                    tmpBuffer = tmpBuffer.Replace(linenum2, "");
+                    tmpBuffer = tmpBuffer.Replace(openTag, "");
+                    tmpBuffer = tmpBuffer.Replace(closeTag, "");
                     tmpBuffer = tmpBuffer.Trim();
                     Int32.TryParse(tmpBuffer, out ImagesPerRow);
                 }
 
                 LineBreak = 0;
                 LineBreakTag = "---------- LINE BREAK ----------";
-                linenum1_template = "[INSERTAFTER=";
-                linenum2 = "[/INSERTAFTER]";
-                while (formatedlinks.Contains(linenum1_template) && formatedlinks.Contains(linenum2) && formatedlinks.IndexOf(linenum1_template, 0) < formatedlinks.IndexOf(linenum2, 0))
+                openTag = "[INSERTAFTER=";
+                closeTag = "[/INSERTAFTER]";
+                while (formatedlinks.Contains(openTag) && formatedlinks.Contains(closeTag) && formatedlinks.IndexOf(openTag, 0) < formatedlinks.IndexOf(closeTag, 0))
                 {
-                    pos = formatedlinks.IndexOf(linenum1_template, 0);
-                    pos2 = formatedlinks.IndexOf(linenum2, 0) + linenum2.Length;
+                    pos = formatedlinks.IndexOf(openTag, 0);
+                    pos2 = formatedlinks.IndexOf(closeTag, 0) + closeTag.Length;
                     tmpBuffer = formatedlinks.Substring(pos, pos2 - pos);
                     formatedlinks = formatedlinks.Remove(pos, pos2 - pos);
-                    tmpBuffer = tmpBuffer.Replace(linenum1_template, "");
-                    tmpBuffer = tmpBuffer.Replace(linenum2, "");
+                    tmpBuffer = tmpBuffer.Replace(openTag, "");
+                    tmpBuffer = tmpBuffer.Replace(closeTag, "");
                     tmpBuffer = tmpBuffer.Trim();
 
                     pos = tmpBuffer.IndexOf("]", 0);
@@ -239,16 +239,16 @@ namespace IIIU
                 
                 EachLineBreak = 0;
                 EachLineTag = "---------- EACH LINE BREAK ----------";
-                linenum1_template = "[INSERTAFTEREACH=";
-                linenum2 = "[/INSERTAFTEREACH]";
-                while (formatedlinks.Contains(linenum1_template) && formatedlinks.Contains(linenum2) && formatedlinks.IndexOf(linenum1_template, 0) < formatedlinks.IndexOf(linenum2, 0))
+                openTag = "[INSERTAFTEREACH=";
+                closeTag = "[/INSERTAFTEREACH]";
+                while (formatedlinks.Contains(openTag) && formatedlinks.Contains(closeTag) && formatedlinks.IndexOf(openTag, 0) < formatedlinks.IndexOf(closeTag, 0))
                 {
-                    pos = formatedlinks.IndexOf(linenum1_template, 0);
-                    pos2 = formatedlinks.IndexOf(linenum2, 0) + linenum2.Length;
+                    pos = formatedlinks.IndexOf(openTag, 0);
+                    pos2 = formatedlinks.IndexOf(closeTag, 0) + closeTag.Length;
                     tmpBuffer = formatedlinks.Substring(pos, pos2 - pos);
                     formatedlinks = formatedlinks.Remove(pos, pos2 - pos);
-                    tmpBuffer = tmpBuffer.Replace(linenum1_template, "");
-                    tmpBuffer = tmpBuffer.Replace(linenum2, "");
+                    tmpBuffer = tmpBuffer.Replace(openTag, "");
+                    tmpBuffer = tmpBuffer.Replace(closeTag, "");
                     tmpBuffer = tmpBuffer.Trim();
 
                     pos = tmpBuffer.IndexOf("]", 0);
@@ -362,7 +362,7 @@ namespace IIIU
 
                     formatedlinks = tmpBuffer;
 
-                    linenum1 = 0;
+                    cur_imagesinrow = 0;
                     cur_eachline = 0;
                     cur_linebreak = 0;
                     foreach (string[] img in links)
@@ -372,17 +372,17 @@ namespace IIIU
                         tmpBuffer = tmpBuffer.Replace("[THUMBLINK]", img[2]);
                         formatedlinks += tmpBuffer;
 
-                        linenum1++;
+                        cur_imagesinrow++;
                         cur_eachline++;
                         cur_linebreak++;
 
                         for (int i = 0; i < NumSpacesBetween; i++)
                             formatedlinks += space;
 
-                        if (ImagesPerRow != 0 && linenum1 == ImagesPerRow)
+                        if (ImagesPerRow != 0 && cur_imagesinrow == ImagesPerRow)
                         {
                             formatedlinks += newline;
-                            linenum1 = 0;
+                            cur_imagesinrow = 0;
                         }
 
                         if (EachLineBreak != 0 && cur_eachline == EachLineBreak)
@@ -397,7 +397,7 @@ namespace IIIU
                         }
                         }
 
-                    formatedlinks += tagsNewline;
+                    formatedlinks += signature;
 
                     tmpBuffer = FooterTag;
                     if (tmpBuffer.Contains("[SETNAME]"))
