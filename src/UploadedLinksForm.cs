@@ -547,15 +547,15 @@ namespace IIIU
             if (e.Button == MouseButtons.Left)
             {
                 PictureBox pb = sender as PictureBox;
-                LinkLabel bx = (LinkLabel)pb.Tag;
+                LinkLabel nameBox = (LinkLabel)pb.Tag;
 
                 using (EditSetName dialog = new EditSetName())
                 {
-                    dialog.SetNameBox.Text = bx.Text;
+                    dialog.SetNameBox.Text = nameBox.Text;
                     DialogResult res = dialog.ShowDialog();
                     if (res == DialogResult.OK && dialog.SetNameBox.Text != "")
                     {
-                        bx.Text = dialog.SetNameBox.Text;
+                        nameBox.Text = dialog.SetNameBox.Text;
                     }
                 }
             }
@@ -668,14 +668,14 @@ namespace IIIU
 
         private void NameLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            LinkLabel bx = sender as LinkLabel;
+            LinkLabel nameBox = sender as LinkLabel;
             if (e.Button == MouseButtons.Left)
             {
                 try
                 {
                     Clipboard.Clear();
-                    Clipboard.SetText(  ((RichTextBox)bx.Tag).Text  );
-                    bx.LinkColor = Color.Green;
+                    Clipboard.SetText(  ((RichTextBox)nameBox.Tag).Text  );
+                    nameBox.LinkColor = Color.Green;
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message, "Copying links to clipboard error", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
             }
@@ -684,7 +684,7 @@ namespace IIIU
                 try
                 {
                     Clipboard.Clear();
-                    Clipboard.SetText(bx.Text);
+                    Clipboard.SetText(nameBox.Text);
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message, "Copying name to clipboard error", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
             }
@@ -809,11 +809,11 @@ namespace IIIU
                 string rssIT = Options.Instance.RssItemsTag;
                 string rssTT = Options.Instance.RssTitleTag;
 
-                List<string> PASV = new List<string>();
-                List<string> SOURC = new List<string>();
+                List<string> ftpPaths = new List<string>();
+                List<string> rssFiles = new List<string>();
                 
-                string tmpPath;
-                string tmpFeedName;
+                string tmpThreadID;
+                string tmpFtpPath;
                 string tmpFile;
                 string tmpSetName;
                 string tmpSetLink;
@@ -823,26 +823,26 @@ namespace IIIU
                     if (RssBoxes[i].Tag != null)
                     {
                         // settings of current set
-                        tmpPath = "";
-                        tmpFeedName = "";
+                        tmpThreadID = "";
+                        tmpFtpPath = "";
 
                         string[] tag = (string[])RssBoxes[i].Tag ;
                         if (tag.Length > 1)
                         {
-                            tmpPath = tag[0];
-                            tmpFeedName = tag[1];
+                            tmpThreadID = tag[0];
+                            tmpFtpPath = tag[1];
                         }
                         
                         // checking parameters
-                        if (tmpFeedName == "" || !tmpFeedName.Contains("/") || tmpFeedName.EndsWith("/"))
+                        if (tmpFtpPath == "" || !tmpFtpPath.Contains("/") || tmpFtpPath.EndsWith("/"))
                         {
-                            MessageBox.Show("No or wrong 'Full path on ftp' specified in RSS settings!\nSet name: " + NameBoxes[i].Text +  "\nRSS Feed name: " + RssBoxes[i].Text + "\nFull path on ftp: " + tmpFeedName, "Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            PASV.Clear();
+                            MessageBox.Show("No or wrong 'Full path on ftp' specified in RSS settings!\nSet name: " + NameBoxes[i].Text +  "\nRSS Feed name: " + RssBoxes[i].Text + "\nFull path on ftp: " + tmpFtpPath, "Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            ftpPaths.Clear();
                             return;
                         }
                         
                         // RSS file name
-                        tmpFile = tmpFeedName.Substring(tmpFeedName.LastIndexOf("/") + 1);
+                        tmpFile = tmpFtpPath.Substring(tmpFtpPath.LastIndexOf("/") + 1);
                         tmpFile = Options.Instance.ProgramDirectory + @"\Temp\" + tmpFile;
 
                         tmpSetName = NameBoxes[i].Text;
@@ -864,10 +864,10 @@ namespace IIIU
                             XmlNode rss_item = Doc.CreateNode(XmlNodeType.Element, rssIT, "");
                             Doc.ChildNodes[1].ChildNodes[0].AppendChild(rss_item);
                             
-                            if(tmpPath != "")
+                            if(tmpThreadID != "")
                             {
                                 XmlNode thread = Doc.CreateNode(XmlNodeType.Element, "thread", "");
-                                thread.InnerText = tmpPath;
+                                thread.InnerText = tmpThreadID;
                                 RssItemsList[0].AppendChild(thread);
                             }
 
@@ -901,10 +901,10 @@ namespace IIIU
                                 XmlNode rss_item = Doc.CreateNode(XmlNodeType.Element, rssIT, "");
                                 Doc.ChildNodes[1].ChildNodes[0].AppendChild(rss_item);
 
-                                if (tmpPath != "")
+                                if (tmpThreadID != "")
                                 {
                                     XmlNode thread = Doc.CreateNode(XmlNodeType.Element, "thread", "");
-                                    thread.InnerText = tmpPath;
+                                    thread.InnerText = tmpThreadID;
                                     RssItemsList[RssItemsList.Count - 1].AppendChild(thread);
                                 }
 
@@ -926,18 +926,18 @@ namespace IIIU
 
                         writer.Close();
 
-                        if (!PASV.Contains(tmpFeedName))
+                        if (!ftpPaths.Contains(tmpFtpPath))
                         {
-                            PASV.Add(tmpFeedName);
-                            SOURC.Add(tmpFile);
+                            ftpPaths.Add(tmpFtpPath);
+                            rssFiles.Add(tmpFile);
                         }
                     }
                 }
                     
-                if (PASV.Count != 0)
+                if (ftpPaths.Count != 0)
                 {
                     //Send Files to ftp
-                    UploadingToFtp RssUploadBox = new UploadingToFtp(PASV, SOURC);
+                    UploadingToFtp RssUploadBox = new UploadingToFtp(ftpPaths, rssFiles);
                     RssUploadBox.ShowDialog();
                 }
             }
