@@ -343,7 +343,7 @@ namespace IIIU
                 
                 try
                 {
-                    myComparer comp = new myComparer();
+                    LinksComparer comp = new LinksComparer();
                     links.Sort(comp);
                 }
                 catch (Exception ex) { MessageBox.Show("Links sorting failed with message:\n" + ex.Message, "Sorting warning", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
@@ -1165,7 +1165,7 @@ namespace IIIU
             this.PerformLayout();
         }
 
-        class myComparer : System.Collections.Generic.IComparer<string[]>
+        class LinksComparer : System.Collections.Generic.IComparer<string[]>
         {
             int System.Collections.Generic.IComparer<string[]>.Compare(string[] obj1, string[] obj2)
             {
@@ -1177,21 +1177,21 @@ namespace IIIU
                     item1 = item1.ToUpper();
                     item2 = item2.ToUpper();
 
-                    int f1 = item1.Length;
-                    int f2 = item2.Length;
+                    int len1 = item1.Length;
+                    int len2 = item2.Length;
                     int i1 = 0;
                     int i2 = 0;
                     char ch1, ch2;
                     string buff = "";
                     long nmb1 = 0, nmb2 = 0;
-                    while (res == 0 && i1 < f1 && i2 < f2)
+                    while (res == 0 && i1 < len1 && i2 < len2)
                     {
                         ch1 = item1[i1];
                         ch2 = item2[i2];
                         if (Char.IsDigit(ch1) && Char.IsDigit(ch2))
                         {
                             buff = ((char)ch1).ToString();
-                            while (i1 + 1 < f1 && Char.IsDigit(item1[i1 + 1]))
+                            while (i1 + 1 < len1 && Char.IsDigit(item1[i1 + 1]))
                             {
                                 i1++;
                                 buff += ((char)item1[i1]).ToString();
@@ -1200,7 +1200,7 @@ namespace IIIU
                             Int64.TryParse(buff, out nmb1);
 
                             buff = ((char)ch2).ToString();
-                            while (i2 + 1 < f2 && Char.IsDigit(item2[i2 + 1]))
+                            while (i2 + 1 < len2 && Char.IsDigit(item2[i2 + 1]))
                             {
                                 i2++;
                                 buff += ((char)item2[i2]).ToString();
@@ -1219,7 +1219,7 @@ namespace IIIU
                     }
                     if (res == 0)
                     {
-                        res = f1.CompareTo(f2);
+                        res = len1.CompareTo(len2);
                     }
                 }
                 else
