@@ -343,8 +343,7 @@ namespace IIIU
                 
                 try
                 {
-                    LinksComparer comp = new LinksComparer();
-                    links.Sort(comp);
+                    links.Sort(new LinksComparer());
                 }
                 catch (Exception ex) { MessageBox.Show("Links sorting failed with message:\n" + ex.Message, "Sorting warning", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
                 
