@@ -1189,20 +1189,20 @@ namespace IIIU
                         ch2 = item2[i2];
                         if (Char.IsDigit(ch1) && Char.IsDigit(ch2))
                         {
-                            buff = ((char)ch1).ToString();
+                            buff = ch1.ToString();
                             while (i1 + 1 < len1 && Char.IsDigit(item1[i1 + 1]))
                             {
                                 i1++;
-                                buff += ((char)item1[i1]).ToString();
+                                buff += item1[i1].ToString();
                             }
                             nmb1 = -1;
                             Int64.TryParse(buff, out nmb1);
 
-                            buff = ((char)ch2).ToString();
+                            buff = ch2.ToString();
                             while (i2 + 1 < len2 && Char.IsDigit(item2[i2 + 1]))
                             {
                                 i2++;
-                                buff += ((char)item2[i2]).ToString();
+                                buff += item2[i2].ToString();
                             }
                             nmb2 = -1;
                             Int64.TryParse(buff, out nmb2);
@@ -1211,7 +1211,7 @@ namespace IIIU
                         }
                         else
                         {
-                            res = ((char)ch1).ToString().CompareTo(((char)ch2).ToString());
+                            res = ch1.ToString().CompareTo(ch2.ToString());
                         }
                         i1++;
                         i2++;
