@@ -8,7 +8,7 @@ using Xunit;
 
 namespace IIIU.Tests
 {
-    // Jobs 6, 8, 9 (from the main window), 17 and 18 through the real MainWindow and the image-host stand-in.
+    // Uploads, retries, timers, uploaded links, the tray and exit through the real MainWindow and the image-host stand-in.
     public class UploadTests : IDisposable
     {
         private readonly ProgramFolder folder = new ProgramFolder();
