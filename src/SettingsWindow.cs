@@ -330,7 +330,7 @@ namespace IIIU
             {
                 foreach (string sLang in Directory.GetFiles(path, "*.ulng"))
                 {
-                    StreamReader fs1 = new StreamReader(sLang, Encoding.Default);
+                    StreamReader fs = new StreamReader(sLang, Encoding.Default);
                     try
                     {
                         FileInfo language = new FileInfo(sLang);
@@ -339,30 +339,30 @@ namespace IIIU
                         if (fileName != "Internal")
                         {
                             string Lang = fileName;
-                            if (!fs1.EndOfStream)
+                            if (!fs.EndOfStream)
                             {
-                                string s1 = fs1.ReadLine();
-                                if (s1.StartsWith("[Language]"))
+                                string line = fs.ReadLine();
+                                if (line.StartsWith("[Language]"))
                                 {
-                                    Lang = s1.Replace("[Language]", "");
+                                    Lang = line.Replace("[Language]", "");
                                 }
                             }
                             string Author = "---";
-                            if (!fs1.EndOfStream)
+                            if (!fs.EndOfStream)
                             {
-                                string s2 = fs1.ReadLine();
-                                if (s2.StartsWith("[Author]"))
+                                string line = fs.ReadLine();
+                                if (line.StartsWith("[Author]"))
                                 {
-                                    Author = s2.Replace("[Author]", "");
+                                    Author = line.Replace("[Author]", "");
                                 }
                             }
                             string Version = "---";
-                            if (!fs1.EndOfStream)
+                            if (!fs.EndOfStream)
                             {
-                                string s3 = fs1.ReadLine();
-                                if (s3.StartsWith("[Version]"))
+                                string line = fs.ReadLine();
+                                if (line.StartsWith("[Version]"))
                                 {
-                                    Version = s3.Replace("[Version]", "");
+                                    Version = line.Replace("[Version]", "");
                                 }
                             }
                             ListViewItem lvi = new ListViewItem(new string[] { language.Name, Lang, Author, Version });
@@ -371,18 +371,18 @@ namespace IIIU
                     }
                     finally
                     {
-                        if (fs1 != null)
+                        if (fs != null)
                         {
-                            fs1.Close();
+                            fs.Close();
                         }
                     }
                 }
             }
             //Выбор языка
-            string C = Options.Instance.CurrentLanguage;
+            string currentLanguage = Options.Instance.CurrentLanguage;
             foreach (ListViewItem lvi in LanguagesList.Items)
             {
-                if (lvi.Text == C)
+                if (lvi.Text == currentLanguage)
                 {
                     lvi.BackColor = CurLangColor;
                 }
