@@ -1065,18 +1065,18 @@ namespace IIIU
                     PanelResizeLabel.Location = new Point(Convert.ToInt32(Width - SamplePreviewPanel.HorizontalScroll.Value), Convert.ToInt32(Height - SamplePreviewPanel.VerticalScroll.Value));
                 }
                
-                float TopOffset = 0 - SamplePreviewPanel.HorizontalScroll.Value;
-                float LeftOffset = 0 - SamplePreviewPanel.VerticalScroll.Value;
+                float LeftOffset = 0 - SamplePreviewPanel.HorizontalScroll.Value;
+                float TopOffset = 0 - SamplePreviewPanel.VerticalScroll.Value;
                 //------Draw Border-------------
                 if (UseBorderBox.Checked)
                 {
-                    DrawingArea.DrawString(mText, newFont, bBrush, TopOffset + 1, LeftOffset - 1);
-                    DrawingArea.DrawString(mText, newFont, bBrush, TopOffset + 1, LeftOffset + 1);
-                    DrawingArea.DrawString(mText, newFont, bBrush, TopOffset - 1, LeftOffset + 1);
-                    DrawingArea.DrawString(mText, newFont, bBrush, TopOffset - 1, LeftOffset - 1);
+                    DrawingArea.DrawString(mText, newFont, bBrush, LeftOffset + 1, TopOffset - 1);
+                    DrawingArea.DrawString(mText, newFont, bBrush, LeftOffset + 1, TopOffset + 1);
+                    DrawingArea.DrawString(mText, newFont, bBrush, LeftOffset - 1, TopOffset + 1);
+                    DrawingArea.DrawString(mText, newFont, bBrush, LeftOffset - 1, TopOffset - 1);
                 }
                 //------Draw Text------------
-                DrawingArea.DrawString(mText, newFont, mBrush, TopOffset, LeftOffset);
+                DrawingArea.DrawString(mText, newFont, mBrush, LeftOffset, TopOffset);
 
                 bmp.Dispose();
                 Test.Dispose();
