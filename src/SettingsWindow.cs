@@ -68,9 +68,9 @@ namespace IIIU
 		private System.Windows.Forms.ToolStripButton BoldButton;
 		private System.Windows.Forms.ToolStripButton ItalicButton;
 		private System.Windows.Forms.ToolStripButton UnderlineButton;
-		private System.Windows.Forms.ToolStripButton RightButton;
-		private System.Windows.Forms.ToolStripButton CenterButton;
 		private System.Windows.Forms.ToolStripButton LeftButton;
+		private System.Windows.Forms.ToolStripButton CenterButton;
+		private System.Windows.Forms.ToolStripButton RightButton;
 		private System.Windows.Forms.ToolStripDropDownButton FontSizeButton;
 		private System.Windows.Forms.ToolStripMenuItem Size1Button;
 		private System.Windows.Forms.ToolStripMenuItem Size2Button;
@@ -1589,9 +1589,9 @@ namespace IIIU
             BoldButton = new ToolStripButton();
             ItalicButton = new ToolStripButton();
             UnderlineButton = new ToolStripButton();
-            RightButton = new ToolStripButton();
-            CenterButton = new ToolStripButton();
             LeftButton = new ToolStripButton();
+            CenterButton = new ToolStripButton();
+            RightButton = new ToolStripButton();
             FontSizeButton = new ToolStripDropDownButton();
             Size1Button = new ToolStripMenuItem();
             Size2Button = new ToolStripMenuItem();
@@ -2355,7 +2355,7 @@ namespace IIIU
             EditToolStrip.GripStyle = ToolStripGripStyle.Hidden;
             EditToolStrip.Items.AddRange(new ToolStripItem[] {
                 IMAGEBLOCKStartButton, IMAGEBLOCKEndButton, IMAGELINKButton, THUMBLINKButton, SetNameButton, FileNameButton,
-                QuantityButton, BoldButton, ItalicButton, UnderlineButton, RightButton, CenterButton, LeftButton,
+                QuantityButton, BoldButton, ItalicButton, UnderlineButton, LeftButton, CenterButton, RightButton,
                 FontSizeButton, TextColorButton, toolStripDropDownButton1, URLButton, IMGButton });
             EditToolStrip.Location = new Point(6, 47);
             EditToolStrip.Name = "EditToolStrip";
@@ -2463,15 +2463,15 @@ namespace IIIU
             UnderlineButton.ToolTipText = "Make selected text Underlined";
             UnderlineButton.Click += new EventHandler(UnderlineButton_Click);
             //
-            // RightButton
+            // LeftButton
             //
-            RightButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            RightButton.Image = Properties.Resources.Left;
-            RightButton.ImageTransparentColor = Color.Magenta;
-            RightButton.Name = "RightButton";
-            RightButton.Size = new Size(23, 22);
-            RightButton.ToolTipText = "Align selected text Left";
-            RightButton.Click += new EventHandler(LeftButton_Click);
+            LeftButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            LeftButton.Image = Properties.Resources.Left;
+            LeftButton.ImageTransparentColor = Color.Magenta;
+            LeftButton.Name = "LeftButton";
+            LeftButton.Size = new Size(23, 22);
+            LeftButton.ToolTipText = "Align selected text Left";
+            LeftButton.Click += new EventHandler(LeftButton_Click);
             //
             // CenterButton
             //
@@ -2483,15 +2483,15 @@ namespace IIIU
             CenterButton.ToolTipText = "Align selected text Center";
             CenterButton.Click += new EventHandler(CenterButton_Click);
             //
-            // LeftButton
+            // RightButton
             //
-            LeftButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            LeftButton.Image = Properties.Resources.Right;
-            LeftButton.ImageTransparentColor = Color.Magenta;
-            LeftButton.Name = "LeftButton";
-            LeftButton.Size = new Size(23, 22);
-            LeftButton.ToolTipText = "Align selected text Right";
-            LeftButton.Click += new EventHandler(RightButton_Click);
+            RightButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            RightButton.Image = Properties.Resources.Right;
+            RightButton.ImageTransparentColor = Color.Magenta;
+            RightButton.Name = "RightButton";
+            RightButton.Size = new Size(23, 22);
+            RightButton.ToolTipText = "Align selected text Right";
+            RightButton.Click += new EventHandler(RightButton_Click);
             //
             // FontSizeButton
             //
