@@ -365,8 +365,7 @@ namespace IIIU
                                     Version = line.Replace("[Version]", "");
                                 }
                             }
-                            ListViewItem lvi = new ListViewItem(new string[] { language.Name, Lang, Author, Version });
-                            LanguagesList.Items.Add(lvi);
+                            LanguagesList.Items.Add(new ListViewItem(new string[] { language.Name, Lang, Author, Version }));
                         }
                     }
                     finally
@@ -1276,8 +1275,7 @@ namespace IIIU
             {
                 if (NF.ShowDialog() == DialogResult.OK)
                 {
-                    string[] tmp = new string[3] { NF.FeedNameBox.Text, NF.ThreadIDBox.Text, NF.FtpPathBox.Text };
-                    FeedsList.Items.Add(new ListViewItem(tmp));
+                    FeedsList.Items.Add(new ListViewItem(new string[3] { NF.FeedNameBox.Text, NF.ThreadIDBox.Text, NF.FtpPathBox.Text }));
                 }
             }
         }
@@ -1346,8 +1344,7 @@ namespace IIIU
                     NF.FtpPathBox.Text = FeedsList.SelectedItems[0].SubItems[2].Text;
                     if (NF.ShowDialog() == DialogResult.OK)
                     {
-                        string[] tmp = new string[3] { NF.FeedNameBox.Text, NF.ThreadIDBox.Text, NF.FtpPathBox.Text };
-                        FeedsList.Items.Add(new ListViewItem(tmp));
+                        FeedsList.Items.Add(new ListViewItem(new string[3] { NF.FeedNameBox.Text, NF.ThreadIDBox.Text, NF.FtpPathBox.Text }));
                     }
                 }
             }
