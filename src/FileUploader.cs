@@ -79,7 +79,7 @@ namespace IIIU
             string plugin = uploadItem.SubItems[4].Text;
 
             string parameters = uploadItem.SubItems[5].Text;
-            PluginControl.Instance.populatePeramsHashTable(paramsHT, parameters, false, true);
+            PluginControl.Instance.populateParamsHashTable(paramsHT, parameters, false, true);
             string u_folder = uploadItem.SubItems[6].Text;
 
             int i = 0;

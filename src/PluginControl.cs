@@ -74,17 +74,17 @@ namespace IIIU
         #endregion
 
         #region Parameters
-        public void populatePeramsHashTable(Hashtable table, string parameters)
+        public void populateParamsHashTable(Hashtable table, string parameters)
         {
-            populatePeramsHashTable(table, parameters, false, false);
+            populateParamsHashTable(table, parameters, false, false);
         }
 
-        public void populatePeramsHashTable(Hashtable table, string parameters, bool reverse)
+        public void populateParamsHashTable(Hashtable table, string parameters, bool reverse)
         {
-            populatePeramsHashTable(table, parameters, reverse, false);
+            populateParamsHashTable(table, parameters, reverse, false);
         }
 
-        public void populatePeramsHashTable(Hashtable table, string parameters, bool reverse, bool braceKeys)
+        public void populateParamsHashTable(Hashtable table, string parameters, bool reverse, bool braceKeys)
         {
             foreach (string part in parameters.Split(new string[] { "~|~" }, StringSplitOptions.RemoveEmptyEntries))
             {
@@ -149,7 +149,7 @@ namespace IIIU
                 List<string> ordered = new List<string>();
                 foreach (string part in p[2].Split(new string[] { "~|~" }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    populatePeramsHashTable(texts, part);
+                    populateParamsHashTable(texts, part);
                     foreach (string text in texts.Values)
                         ordered.Add(text);
                     texts.Clear();

@@ -153,7 +153,7 @@ namespace IIIU
         private void HostBox_TextChanged(object sender, EventArgs e)
         {
             Hashtable savedParams = new Hashtable();
-            PluginControl.Instance.populatePeramsHashTable(savedParams, savedParamsString);
+            PluginControl.Instance.populateParamsHashTable(savedParams, savedParamsString);
             Hashtable LOVData = new Hashtable();
             int Padding = 4;
             Xc = 0;
@@ -216,7 +216,7 @@ namespace IIIU
                 }
                 else if (CtrlType == "List of values")
                 {
-                    PluginControl.Instance.populatePeramsHashTable(LOVData, value);
+                    PluginControl.Instance.populateParamsHashTable(LOVData, value);
                     if (LOVData.ContainsKey(defValue))
                         defValue = LOVData[defValue].ToString();
                         TB = new TextBox();
@@ -334,7 +334,7 @@ namespace IIIU
                     switch (c.GetType().Name)
                     {
                         case "TextBox":
-                            PluginControl.Instance.populatePeramsHashTable(valuesByText, c.Tag.ToString(),true);
+                            PluginControl.Instance.populateParamsHashTable(valuesByText, c.Tag.ToString(),true);
                             val = c.Text;
                             if (valuesByText.ContainsKey(val))
                                 val = valuesByText[val].ToString();

@@ -109,18 +109,18 @@ namespace IIIU.Tests
         {
             PluginControl pc = PluginControl.Instance;
             Hashtable t = new Hashtable();
-            pc.populatePeramsHashTable(t, "1=Small~|~2=Big~|~Plain");
+            pc.populateParamsHashTable(t, "1=Small~|~2=Big~|~Plain");
             Assert.Equal("Small", t["1"]);
             Assert.Equal("Plain", t["Plain"]);
-            pc.populatePeramsHashTable(t, "1=Tiny");
+            pc.populateParamsHashTable(t, "1=Tiny");
             Assert.Equal("Tiny", t["1"]);
 
             Hashtable r = new Hashtable();
-            pc.populatePeramsHashTable(r, "1=Small~|~2=Big", true);
+            pc.populateParamsHashTable(r, "1=Small~|~2=Big", true);
             Assert.Equal("2", r["Big"]);
 
             Hashtable b = new Hashtable();
-            pc.populatePeramsHashTable(b, "Folder id=7~|~port=80", false, true);
+            pc.populateParamsHashTable(b, "Folder id=7~|~port=80", false, true);
             Assert.Equal("7", b["{FOLDERID}"]);
             Assert.Equal("80", b["{PORT}"]);
 
