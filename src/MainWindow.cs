@@ -359,10 +359,10 @@ namespace IIIU
                 this.Location = new Point(Options.Instance.LocX, Options.Instance.LocY);
                 this.Size = new Size(Options.Instance.Width, Options.Instance.Height);
                 this.WindowState = Settings.Default.WinState;
-                for (int index = 0; index < Options.Instance.WaitColumnWidthMass.Count; index++) { this.WaitLinksList.Columns[index].Width = (int)Options.Instance.WaitColumnWidthMass[index]; }
-                for (int index = 0; index < Options.Instance.ActiveColumnWidthMass.Count; index++) { this.ActiveLinksList.Columns[index].Width = (int)Options.Instance.ActiveColumnWidthMass[index]; }
-                for (int index = 0; index < Options.Instance.CompletedColumnWidthMass.Count; index++) { this.CompletedLinksList.Columns[index].Width = (int)Options.Instance.CompletedColumnWidthMass[index]; }
-                for (int index = 0; index < Options.Instance.ErrorColumnWidthMass.Count; index++) { this.ErrorLinksList.Columns[index].Width = (int)Options.Instance.ErrorColumnWidthMass[index]; }
+                for (int index = 0; index < Options.Instance.WaitColumnWidthMass.Count; index++) { this.WaitLinksList.Columns[index].Width = Options.Instance.WaitColumnWidthMass[index]; }
+                for (int index = 0; index < Options.Instance.ActiveColumnWidthMass.Count; index++) { this.ActiveLinksList.Columns[index].Width = Options.Instance.ActiveColumnWidthMass[index]; }
+                for (int index = 0; index < Options.Instance.CompletedColumnWidthMass.Count; index++) { this.CompletedLinksList.Columns[index].Width = Options.Instance.CompletedColumnWidthMass[index]; }
+                for (int index = 0; index < Options.Instance.ErrorColumnWidthMass.Count; index++) { this.ErrorLinksList.Columns[index].Width = Options.Instance.ErrorColumnWidthMass[index]; }
                 MainSplitContainer.SplitterDistance = Options.Instance.HSplitter;
                 SplitLogPreview.SplitterDistance = Options.Instance.VSplitter;
             }
