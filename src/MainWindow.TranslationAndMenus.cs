@@ -231,7 +231,7 @@ namespace IIIU
             {
                 if (pm.ShowDialog() == DialogResult.OK || PluginControl.Instance.NeedReloadPlugins)
                 {
-                    this.uploadPluginsToMemory();
+                    this.loadPluginsToMemory();
                 }
             }
 		}

@@ -415,7 +415,7 @@ namespace IIIU
                 catch { }
             }
             //--
-            uploadPluginsToMemory();
+            loadPluginsToMemory();
 
             ImageHostingBox.MouseEnter += ImageHostingBox_MouseEnter;
             ImageHostingBox.MouseLeave += ImageHostingBox_MouseLeave;
@@ -574,7 +574,7 @@ namespace IIIU
 
         #region Plugins
 
-        private void uploadPluginsToMemory()
+        private void loadPluginsToMemory()
         {
             PluginControl.Instance.pluginsCollection.Clear();
 
