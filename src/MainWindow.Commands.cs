@@ -724,9 +724,9 @@ namespace IIIU
             for (int i = 0; i < myIcons.Length; i++)
                {
                System.Drawing.Rectangle myIconRectangle = new Rectangle (i * 16, 0, 16, 16);
-               using (Bitmap myDrawRectangle = myBitmap.Clone (myIconRectangle, myBitmap.PixelFormat))
+               using (Bitmap myIconBitmap = myBitmap.Clone (myIconRectangle, myBitmap.PixelFormat))
                   {
-                  myIcons [i] = Icon.FromHandle (myDrawRectangle.GetHicon ());
+                  myIcons [i] = Icon.FromHandle (myIconBitmap.GetHicon ());
                   }
                }
             return myIcons;
@@ -784,24 +784,24 @@ namespace IIIU
          BackgroundWorker myCheckForUpdate = sender as BackgroundWorker;
          
          // Get other info about new version
-         string[] updateMassif;
+         string[] updateLines;
          using (HttpWebResponse myResp = (HttpWebResponse)WebRequest.Create (Options.Instance.UpdateURL).GetResponse ())
          using (StreamReader mySR = new StreamReader (myResp.GetResponseStream (), UTF8Encoding.Default))
-            updateMassif = mySR.ReadToEnd ().Split (new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            updateLines = mySR.ReadToEnd ().Split (new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
          
-         if (updateMassif.Length < 4)
+         if (updateLines.Length < 4)
             throw (new Exception ("Not enough info for update!"));
          
          // Get first three lines 
-         newVersion = updateMassif[0].Trim ();
-         updateInfoURL = updateMassif[1].Trim ();
-         updaterURL = updateMassif[2].Trim ();
+         newVersion = updateLines[0].Trim ();
+         updateInfoURL = updateLines[1].Trim ();
+         updaterURL = updateLines[2].Trim ();
          
          // Files for update
          updateFiles = new List<string> ();
-         for (int line = 3; line < updateMassif.Length; line++)
+         for (int line = 3; line < updateLines.Length; line++)
             {
-            updateFiles.Add (updateMassif[line].Trim ());
+            updateFiles.Add (updateLines[line].Trim ());
             }
          
          // Get information about new version and save to variable

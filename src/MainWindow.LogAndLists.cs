@@ -251,9 +251,9 @@ namespace IIIU
 
                     ListViewItem lvi = null;
 
-                    foreach (string strTemp in file_list)
+                    foreach (string droppedPath in file_list)
                     {
-                        curFile = new FileInfo(strTemp);
+                        curFile = new FileInfo(droppedPath);
                         if (curFile.Extension.ToUpper() == ".JPG" || curFile.Extension.ToUpper() == ".JPEG" ||
                             curFile.Extension.ToUpper() == ".PNG" || curFile.Extension.ToUpper() == ".GIF" ||
                             curFile.Extension.ToUpper() == ".RAR" || curFile.Extension.ToUpper() == ".ZIP")
@@ -261,7 +261,7 @@ namespace IIIU
                             if (!SetNameDragDropCheckBox.Checked)
                                 SetNameBox.Text = curFile.Directory.Name;
 
-                            lvi = new ListViewItem(strTemp);
+                            lvi = new ListViewItem(droppedPath);
                             lvi.SubItems.Add(SetNameBox.Text);
                             lvi.SubItems.Add((curFile.Length / 1024).ToString());
                             lvi.SubItems.Add(t_New);
@@ -280,14 +280,14 @@ namespace IIIU
                             }
                         }
                         else
-                            if (Directory.Exists(strTemp))
+                            if (Directory.Exists(droppedPath))
                             {
                                 curFolderID = getFolderID();
                                 curAlbumID = "0";
 
                                 if (!SetNameDragDropCheckBox.Checked)
                                 {
-                                    curDir = new DirectoryInfo(strTemp);
+                                    curDir = new DirectoryInfo(droppedPath);
                                     SetNameBox.Text = curDir.Name;
                                 }
 

@@ -331,12 +331,12 @@ namespace IIIU
                 try
                 {
                     Clipboard.Clear();
-                    String Mass = null;
-                    foreach (ListViewItem iitem in this.CompletedLinksList.SelectedItems)
+                    String links = null;
+                    foreach (ListViewItem item in this.CompletedLinksList.SelectedItems)
                     {
-                        Mass = Mass + iitem.SubItems[8].Text + Environment.NewLine;
+                        links = links + item.SubItems[8].Text + Environment.NewLine;
                     }
-                    Clipboard.SetText(Mass);
+                    Clipboard.SetText(links);
                 }
                 catch (Exception Err)
                 {
@@ -353,12 +353,12 @@ namespace IIIU
                 try
                 {
                     Clipboard.Clear();
-                    String Mass = null;
+                    String links = null;
                     for (int i = 0; i < this.CompletedItemsCount; i++)
                     {
-                        Mass = Mass + this.CompletedLinksList.Items[i].SubItems[8].Text + Environment.NewLine;
+                        links = links + this.CompletedLinksList.Items[i].SubItems[8].Text + Environment.NewLine;
                     }
-                    Clipboard.SetText(Mass);
+                    Clipboard.SetText(links);
                 }
                 catch (Exception Err)
                 {

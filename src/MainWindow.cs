@@ -605,18 +605,18 @@ namespace IIIU
             {
                 ImageHostingBox.Text = "";
                 ImageHostingBox.ForeColor = Color.Black;
-                foreach (Plugin Object in PluginControl.Instance.pluginsCollection)
+                foreach (Plugin plugin in PluginControl.Instance.pluginsCollection)
                 {
-                    string groupName = Object.PluginName.Substring(0, 1).ToUpper();
+                    string groupName = plugin.PluginName.Substring(0, 1).ToUpper();
                     if (HostingsListMenu.Items[groupName] == null)
                     {
                         ToolStripMenuItem tsmi = new ToolStripMenuItem(groupName + "...");
                         tsmi.Name = groupName;
                         HostingsListMenu.Items.Add(tsmi);
                     }
-                    (HostingsListMenu.Items[groupName] as ToolStripMenuItem).DropDownItems.Add(Object.PluginName, null, hostingsListMenuItem_Click);
+                    (HostingsListMenu.Items[groupName] as ToolStripMenuItem).DropDownItems.Add(plugin.PluginName, null, hostingsListMenuItem_Click);
 
-                    if (Object.PluginName == Options.Instance.RecentHosting)
+                    if (plugin.PluginName == Options.Instance.RecentHosting)
                         ImageHostingBox.Text = Options.Instance.RecentHosting;
                 }
                 if (ImageHostingBox.Text == "")
