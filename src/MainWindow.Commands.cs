@@ -786,7 +786,7 @@ namespace IIIU
          // Get other info about new version
          string[] updateLines;
          using (HttpWebResponse myResp = (HttpWebResponse)WebRequest.Create (Options.Instance.UpdateURL).GetResponse ())
-         using (StreamReader mySR = new StreamReader (myResp.GetResponseStream (), UTF8Encoding.Default))
+         using (StreamReader mySR = new StreamReader (myResp.GetResponseStream (), Encoding.Default))
             updateLines = mySR.ReadToEnd ().Split (new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
          
          if (updateLines.Length < 4)
@@ -806,7 +806,7 @@ namespace IIIU
          
          // Get information about new version and save to variable
          using (HttpWebResponse myResp = (HttpWebResponse)WebRequest.Create (updateInfoURL).GetResponse ())
-         using (StreamReader mySR = new StreamReader (myResp.GetResponseStream (), UTF8Encoding.Default))
+         using (StreamReader mySR = new StreamReader (myResp.GetResponseStream (), Encoding.Default))
             updateInfo = mySR.ReadToEnd ();
    
          updateInfo = updateInfo.Substring (0, Math.Min (updateInfo.Length, 7000));
