@@ -249,10 +249,9 @@ namespace IIIU
 
 		private void SupportMenuItem_Click(object sender, EventArgs e)
 		{
-            string url = "mailto:support@uploader.example?subject=IIIU Support";
 			try
 			{
-				Process.Start(url);
+				Process.Start("mailto:support@uploader.example?subject=IIIU Support");
 			}
 			catch (Exception Err)
 			{
