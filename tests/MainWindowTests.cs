@@ -21,10 +21,11 @@ namespace IIIU.Tests
             foreach (string d in new[] { "Templates", "Plugins", "Languages", "Update", "Temp" })
                 if (Directory.Exists(Path.Combine(Dir, d)))
                     Directory.Delete(Path.Combine(Dir, d), true);
-            // Mono's file dialog opens where it was used last (~/.mono/mwf_config), and a folder that is gone stops it
+            // Mono's file dialog opens where it was used last (~/.mono/mwf_config): a folder that is gone stops it,
+            // and pictures (as in the temp folder) can hang its preview thread
             Type dialogConfig = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
             if (dialogConfig != null)
-                dialogConfig.GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetTempPath() });
+                dialogConfig.GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Dir });
             Options.Instance = new Options();
             Options.Instance.ConfirmExit = false;
             RecentFiles.Instance = new RecentFiles();
