@@ -310,6 +310,7 @@ namespace IIIU
                     }
 
                     closeProgramForced = true;
+                    this.FormClosing -= MainWindow_FormClosing; // nothing is loaded yet, so nothing is saved
                     this.Close();
                     return;
                 }

@@ -146,6 +146,18 @@ namespace IIIU.Tests
                 RecentFiles recentBack = null;
                 RecentFilesControl.LoadRecentFiles(ref recentBack, folder.PathOf("RecentFiles.xml"));
                 Assert.Equal(recent.RecentFilesList.Select(r => r[0] + r[11]), recentBack.RecentFilesList.Select(r => r[0] + r[11]));
+
+                // A bad Settings.xml: the box, the rename and the close leave the lists of the last run as they were
+                File.WriteAllText(folder.PathOf("Settings.xml"), "this is not xml {");
+                using (ModalAnswerer answers = new ModalAnswerer())
+                {
+                    MainWindow window = folder.Start();
+                    UI.WaitFor(() => window.IsDisposed);
+                    Assert.Equal(new[] { "Loading settings from XML error!" }, answers.Captions);
+                }
+                Assert.True(File.Exists(folder.PathOf("bad_Settings.xml")));
+                RecentFilesControl.LoadRecentFiles(ref recentBack, folder.PathOf("RecentFiles.xml"));
+                Assert.Equal(recent.RecentFilesList.Select(r => r[0] + r[11]), recentBack.RecentFilesList.Select(r => r[0] + r[11]));
             }
         }
     }
