@@ -348,6 +348,7 @@ namespace IIIU
             {
                 MessageBox.Show(ex.Message, "Main settings error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 closeProgramForced = true;
+                this.FormClosing -= MainWindow_FormClosing; // the lists are not loaded yet, so nothing is saved
                 this.Close();
                 return;
             }

@@ -147,17 +147,22 @@ namespace IIIU.Tests
                 RecentFilesControl.LoadRecentFiles(ref recentBack, folder.PathOf("RecentFiles.xml"));
                 Assert.Equal(recent.RecentFilesList.Select(r => r[0] + r[11]), recentBack.RecentFilesList.Select(r => r[0] + r[11]));
 
-                // A bad Settings.xml: the box, the rename and the close leave the lists of the last run as they were
+                // A bad Settings.xml, unreadable, then with a value out of range: the box and the close leave the lists of the last run as they were
                 File.WriteAllText(folder.PathOf("Settings.xml"), "this is not xml {");
-                using (ModalAnswerer answers = new ModalAnswerer())
+                saved.ConcurrentUploads = 99;
+                foreach (string caption in new[] { "Loading settings from XML error!", "Main settings error!" })
                 {
-                    MainWindow window = folder.Start();
-                    UI.WaitFor(() => window.IsDisposed);
-                    Assert.Equal(new[] { "Loading settings from XML error!" }, answers.Captions);
+                    using (ModalAnswerer answers = new ModalAnswerer())
+                    {
+                        MainWindow window = folder.Start();
+                        UI.WaitFor(() => window.IsDisposed);
+                        Assert.Equal(new[] { caption }, answers.Captions);
+                    }
+                    RecentFilesControl.LoadRecentFiles(ref recentBack, folder.PathOf("RecentFiles.xml"));
+                    Assert.Equal(recent.RecentFilesList.Select(r => r[0] + r[11]), recentBack.RecentFilesList.Select(r => r[0] + r[11]));
+                    OptionsControl.SaveSettings(saved, folder.PathOf("Settings.xml"));
                 }
                 Assert.True(File.Exists(folder.PathOf("bad_Settings.xml")));
-                RecentFilesControl.LoadRecentFiles(ref recentBack, folder.PathOf("RecentFiles.xml"));
-                Assert.Equal(recent.RecentFilesList.Select(r => r[0] + r[11]), recentBack.RecentFilesList.Select(r => r[0] + r[11]));
             }
         }
     }
